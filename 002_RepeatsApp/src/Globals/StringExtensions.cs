@@ -1,0 +1,43 @@
+using System.Linq;
+
+namespace RepeatsApp.Globals
+{
+    public static class StringExtensions
+    {
+        /// <summary>
+        /// Case-sensitive substring test against each argument. A null or blank value, or no
+        /// arguments, gives false.
+        /// </summary>
+        public static bool ContainsAny(this string value, params string[] args)
+        {
+            if (string.IsNullOrWhiteSpace(value))
+            {
+                return false;
+            }
+
+            var stringTypes = args;
+
+            var valueExists = stringTypes.Any(x => value.Contains(x));
+
+            return valueExists;
+        }
+
+        /// <summary>
+        /// Case-sensitive whole-string equality against each argument. A null or blank value gives
+        /// false.
+        /// </summary>
+        public static bool ContainsExact(this string value, params string[] args)
+        {
+            if (string.IsNullOrWhiteSpace(value))
+            {
+                return false;
+            }
+
+            var stringTypes = args;
+
+            var valueExists = stringTypes.Any(x => value.Equals(x));
+
+            return valueExists;
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Text.RegularExpressions;
+using RepeatsApp.Models.Controls;
+
+namespace RepeatsApp.LocalBusinessLogic.ValidationRules
+{
+    /// <summary>
+    /// The same as IsPlainText, but a plain space is allowed. Tabs and other whitespace still fail.
+    /// </summary>
+    public class IsPlainTextIncSpaces : ValidationBase, IValidation
+    {
+        public IsPlainTextIncSpaces(string message = "")
+            : base(message)
+        {
+        }
+
+        public Tuple<bool, ValidationState, string> Validate(string value, string placeholderName = "")
+        {
+            // Empty input passes. Null throws in IsMatch.
+            var rgx = new Regex("[^A-Za-z ]");
+
+            if (rgx.IsMatch(value))
+            {
+                var myMessage = string.Empty;
+
+                if (!string.IsNullOrWhiteSpace(ValidationMessage))
+                    myMessage = ValidationMessage;
+                else if (string.IsNullOrWhiteSpace(placeholderName))
+                    myMessage = "Invalid Input";
+                else
+                    myMessage = "Invalid " + placeholderName;
+
+                return new Tuple<bool, ValidationState, string>(false, ValidationState.Invalid, myMessage);
+            }
+
+            return new Tuple<bool, ValidationState, string>(true, ValidationState.Valid, string.Empty);
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using RepeatsApp.Models;
+using RepeatsApp.ViewModels.Order;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using ZXing.Net.Mobile.Forms;
+
+namespace RepeatsApp.UI.Views.Order
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ConfirmOrder : DisposablePage
+    {
+        string activeThreeDSecureNonce;
+        public string ActiveThreeDSecureNonce
+        {
+            get { return activeThreeDSecureNonce; }
+            set { activeThreeDSecureNonce = value; }
+        }
+
+        public ConfirmOrder()
+        {
+            // This constructor never calls InitializeComponent. It removes this page without
+            // animation and pushes SelectPayment, so a user without card details picks a payment
+            // method first.
+            MyNav.PopSync(false);
+            MyNav.PushSync(new NextPage(typeof(SelectPayment)));
+        }
+
+        /// <summary>
+        /// A call with no arguments binds to the parameterless constructor, not this one, because
+        /// C# prefers the overload that needs no default values.
+        /// </summary>
+        public ConfirmOrder(string threeDSecureNonce = "", string lastFour = "")
+        {
+            InitializeComponent();
+
+            MyViewModel = new RepeatsApp.ViewModels.Order.ConfirmOrder(threeDSecureNonce, lastFour);
+
+            ActiveThreeDSecureNonce = threeDSecureNonce;
+        }
+
+        public ConfirmOrder(CardInfo miniCardInfo)
+        {
+            InitializeComponent();
+
+            // This path leaves ActiveThreeDSecureNonce null.
+            MyViewModel = new RepeatsApp.ViewModels.Order.ConfirmOrder(miniCardInfo);
+        }
+
+        /// <summary>
+        /// Null when the view model has no DefaultCard.
+        /// </summary>
+        public string CardLastFour { get => ((RepeatsApp.ViewModels.Order.ConfirmOrder)MyViewModel).DefaultCard?.LastFour; }
+    }
+}
