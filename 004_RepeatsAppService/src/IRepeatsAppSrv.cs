@@ -1,3 +1,4 @@
+namespace RepeatsAppService {
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
 [System.ServiceModel.ServiceContractAttribute(ConfigurationName="IRepeatsAppSrv")]
 public interface IRepeatsAppSrv {
@@ -331,4 +332,5 @@ public interface IRepeatsAppSrv {
     System.IAsyncResult BeginSessionData(RepeatsAppService.Models.Data.SessionData placeholder, System.AsyncCallback callback, object asyncState);
     
     void EndSessionData(System.IAsyncResult result);
+}
 }

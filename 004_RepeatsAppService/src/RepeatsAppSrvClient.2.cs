@@ -1,3 +1,4 @@
+namespace RepeatsAppService {
 public partial class RepeatsAppSrvClient : System.ServiceModel.ClientBase<IRepeatsAppSrv>, IRepeatsAppSrv {
     
     /// <summary>
@@ -621,4 +622,5 @@ public partial class RepeatsAppSrvClient : System.ServiceModel.ClientBase<IRepea
             return new object[] {
                     retVal};
         }
+}
 }

@@ -1,4 +1,5 @@
 #pragma warning disable 1591
+namespace RepeatsAppService {
 
 public partial class RepeatsAppSrvClient : System.ServiceModel.ClientBase<IRepeatsAppSrv>, IRepeatsAppSrv {
     
@@ -800,6 +801,7 @@ public partial class RepeatsAppSrvClient : System.ServiceModel.ClientBase<IRepea
             return _result;
         }
     }
+}
 }
 
 #pragma warning restore 1591

@@ -1,5 +1,6 @@
 using System;
 using System.Net.Http;
+namespace RepeatsAppService {
 
 [System.Diagnostics.DebuggerStepThrough]
 [System.CodeDom.Compiler.GeneratedCode("System.ServiceModel", "4.0.0.0")]
@@ -415,6 +416,7 @@ public partial class RepeatsAppSrvClient : System.ServiceModel.ClientBase<IRepea
     public RepeatsAppSrvClient() {
     }
     
+#if REPEATS_CONFIG_FILE_CLIENT // left out: these take an endpoint name from a config file, which this WCF client does not read (CS1503); nothing calls them
     public RepeatsAppSrvClient(string endpointConfigurationName) : 
             base(endpointConfigurationName) {
     }
@@ -426,6 +428,7 @@ public partial class RepeatsAppSrvClient : System.ServiceModel.ClientBase<IRepea
     public RepeatsAppSrvClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
             base(endpointConfigurationName, remoteAddress) {
     }
+#endif
     
     public RepeatsAppSrvClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
             base(binding, remoteAddress) {
@@ -566,4 +569,5 @@ public partial class RepeatsAppSrvClient : System.ServiceModel.ClientBase<IRepea
     public event System.EventHandler<GetPatientReminderCycleCompletedEventArgs> GetPatientReminderCycleCompleted;
     
     public event System.EventHandler<LookupMedicationCompletedEventArgs> LookupMedicationCompleted;
+}
 }

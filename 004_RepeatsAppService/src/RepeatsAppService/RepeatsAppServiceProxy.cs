@@ -563,7 +563,7 @@ namespace RepeatsAppService
         {
             // GetSecurityBinding reads this address to pick the security mode. Changing the scheme
             // here also changes whether transport security is used.
-            get { return "https://repeats-api.example/RepeatsAppSrv.svc"; }
+            get { return System.Environment.GetEnvironmentVariable("REPEATS_SERVICE_URL") ?? "https://repeats-api.example/RepeatsAppSrv.svc"; }
         }
 
         /// <summary>

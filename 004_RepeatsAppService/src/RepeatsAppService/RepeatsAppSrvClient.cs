@@ -2,8 +2,10 @@ namespace RepeatsAppService {
     using System;
     
     
+#if REPEATS_DUPLICATE_ATTRIBUTES // left out: the class attributes are kept once, on src/RepeatsAppSrvClient.cs (CS0579 on a partial class)
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+#endif
     public partial class RepeatsAppSrvClient : System.ServiceModel.ClientBase<RepeatsAppService.IRepeatsAppSrv>, RepeatsAppService.IRepeatsAppSrv {
         
         private object[] OnEndGetOrdersList(System.IAsyncResult result) {

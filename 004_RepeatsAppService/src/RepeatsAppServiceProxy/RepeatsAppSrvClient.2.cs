@@ -1,10 +1,12 @@
 #pragma warning disable 1591
 
-namespace RepeatsAppServiceProxy {
+namespace RepeatsAppService {
     
     
+#if REPEATS_DUPLICATE_ATTRIBUTES // left out: the class attributes are kept once, on src/RepeatsAppSrvClient.cs (CS0579 on a partial class)
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
+#endif
     public partial class RepeatsAppSrvClient : System.ServiceModel.ClientBase<IRepeatsAppSrv>, IRepeatsAppSrv {
         
         public void CreateTokenAsync(RepeatsAppService.Models.Data.SecurityCredentials sessionDetails, object userState) {

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace RepeatsAppServiceProxy {
+namespace RepeatsAppService {
     
     
     public partial class RepeatsAppSrvClient : System.ServiceModel.ClientBase<IRepeatsAppSrv>, IRepeatsAppSrv {

@@ -1,3 +1,4 @@
+#if REPEATS_PROXY_FAMILY_P // left out: an older proxy generation (Repeats.RepeatsAppService.* XML names) whose contracts clash with the ones built, a duplicate IRepeatsAppSrv, and the client attributes (kept once on src/RepeatsAppSrvClient.cs); only the client part below is built
 namespace RepeatsAppService.Models.Data {
     using System.Runtime.Serialization;
     using System;
@@ -1182,6 +1183,8 @@ public interface IRepeatsAppSrv {
 
 [System.Diagnostics.DebuggerStepThroughAttribute()]
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+#endif
+namespace RepeatsAppService {
 public partial class RepeatsAppSrvClient : System.ServiceModel.ClientBase<IRepeatsAppSrv>, IRepeatsAppSrv {
     
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -1631,4 +1634,5 @@ public partial class RepeatsAppSrvClient : System.ServiceModel.ClientBase<IRepea
         System.Nullable<bool> fetchOTC = ((System.Nullable<bool>)(inValues[1]));
         return ((IRepeatsAppSrv)(this)).BeginGetOrdersList(sessionDetails, fetchOTC, callback, asyncState);
     }
+}
 }
