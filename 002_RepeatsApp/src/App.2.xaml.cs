@@ -6,6 +6,7 @@ namespace RepeatsApp
 {
     public partial class App : Application
     {
+#if REPEATS_OTHER_APP // left out: the other app's ctor (its HomeTestView) and empty overrides repeat App.xaml.cs (CS0111); App() calls InitializeResources below
         public App()
         {
             // Resources must be filled before the home page is built, so its style and font
@@ -26,11 +27,12 @@ namespace RepeatsApp
         protected override void OnResume()
         {
         }
+#endif
 
         /// <summary>
         /// ResourceDictionary.Add throws on a duplicate key, so every key here must stay unique.
         /// </summary>
-        private void InitializeComponent()
+        private void InitializeResources()
         {
             var resources = new ResourceDictionary();
             Resources = resources;

@@ -13,6 +13,12 @@ namespace RepeatsApp
 		public App()
 		{
 			InitializeComponent();
+            // App.2.xaml.cs builds the fonts, colours and styles the pages read; the keys of
+            // App.xaml itself stay first.
+            var appResources = Resources;
+            InitializeResources();
+            appResources.MergedDictionaries.Add(Resources);
+            Resources = appResources;
 
             CachedImage.FixedOnMeasureBehavior = true;
             CachedImage.FixedOnMeasureBehavior = true;

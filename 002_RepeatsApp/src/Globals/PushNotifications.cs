@@ -307,7 +307,7 @@ public static OneSignalSDK.Xamarin.Core.Notification HandleNotificationReceived(
 
                 int notificationId = Convert.ToInt32(notification.additionalData["id"].ToString());
 
-                _ = client.NotificationReceivedAsync(notificationId);
+                client.NotificationReceivedAsync(notificationId);
             }
         }
 

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Acr.UserDialogs;
 using RepeatsApp.Globals;
 using RepeatsApp.Models;
-using RepeatsApp.Models.Events;
 using RepeatsApp.Tracking;
 using RepeatsApp.UI.Views;
 using RepeatsAppService.BusinessLogic;
@@ -385,7 +384,7 @@ namespace RepeatsApp.LocalBusinessLogic
             // launch does not go on.
             if (currentVersion < minVersion) //we have to update
             {
-                MyNav.PushSync(new NextPage(typeof(UpdateScreen)), false, clearStack: true, showMenu: false);
+                _ = MyNav.PushNewRootAsync(new NextPage(typeof(UpdateScreen)));
                 UserDialogs.Instance.HideLoading();
                 FinishAction("CheckVersion");
                 return;

@@ -6,7 +6,6 @@ using RepeatsApp.ViewModels.Controls;
 using RepeatsApp.ViewModels.ListItems;
 using RepeatsApp.UI.Views.Menu;
 using RepeatsApp.UI.Views.Order;
-using RepeatsApp.UI.Views.Pharmacies;
 using RepeatsAppService;
 using RepeatsAppService.Models.Data;
 using RepeatsAppService.Models.Results;

@@ -55,7 +55,7 @@ namespace RepeatsApp.ViewModels
             AddCardButton.OnClick += AddCard_OnClick;
             // Registers the drop-in implementation so the DependencyService.Get calls below can
             // resolve it.
-            DependencyService.Register<IBraintreeDropin>();
+            //DependencyService.Register<IBraintreeDropin>(); // left out: it registers the interface itself, which Get cannot create; Get finds the platform's [assembly: Dependency] class
             tracking.TrackView();
         }
 

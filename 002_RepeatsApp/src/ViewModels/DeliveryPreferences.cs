@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Input;
 using Acr.UserDialogs;
-using RepeatsApp.Constants;
 using RepeatsApp.Globals;
 using RepeatsApp.LocalBusinessLogic.ValidationRules;
 using RepeatsApp.Models;

@@ -67,7 +67,7 @@ namespace RepeatsApp.ViewModels
             if((nextPage.PageType == typeof(ConfirmOrder) || nextPage.PageType == typeof(SelectPayment))){
                 MyNav.PopSync(false);
             }
-            MyNav.PushSync(new NextPage(typeof(AddExemption), nextPage), false, false, false, true);
+            MyNav.PushSync(new NextPage(typeof(UI.Views.AddExemption), nextPage), false, false, false, true);
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace RepeatsApp.ViewModels
                 // straight back to the order.
                 MyNav.PushSync(new NextPage(typeof(SelectPayment)), false, false, false, false);
             } else {
-                MyNav.PushSync(new NextPage(typeof(AddPaymentMethod), nextPage), false, false, false, false);
+                MyNav.PushSync(new NextPage(typeof(UI.Views.AddPaymentMethod), nextPage), false, false, false, false);
             }
         }
 

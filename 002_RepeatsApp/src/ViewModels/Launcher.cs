@@ -11,7 +11,6 @@ using RepeatsApp.ViewModels.Controls;
 using RepeatsAppService;
 using RepeatsAppService.BusinessLogic;
 using RepeatsAppService.Models.Data;
-using RepeatsAppService.Models.Enums;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 
@@ -113,7 +112,7 @@ namespace RepeatsApp.ViewModels
             var nextPage = GetNextPage();
             // The Log in button never auto-logs in. A remembered Auto user is sent to the full
             // login screen instead of the dashboard.
-            if (nextPage.PageType == typeof(Dashboard))
+            if (nextPage.PageType == typeof(UI.Views.Dashboard))
                 nextPage = new NextPage(typeof(LoginFull), string.Empty);
 
             tracking.TrackEvent(new EventData("login", "start"));
@@ -144,16 +143,16 @@ namespace RepeatsApp.ViewModels
                 {
                     switch (myUser.LoginType)
                     {
-                        case LoginTypes.Password:
-                            next = new NextPage(typeof(LoginPassword), myUser, string.Empty);
+                        case Models.LoginTypes.Password:
+                            next = new NextPage(typeof(UI.Views.Login.LoginPassword), myUser, string.Empty);
                             break;
 
-                        case LoginTypes.Pin:
-                            next = new NextPage(typeof(LoginPin), myUser, string.Empty);
+                        case Models.LoginTypes.Pin:
+                            next = new NextPage(typeof(UI.Views.Login.LoginPin), myUser, string.Empty);
                             break;
 
-                        case LoginTypes.Auto:
-                            next = new NextPage(typeof(Dashboard));
+                        case Models.LoginTypes.Auto:
+                            next = new NextPage(typeof(UI.Views.Dashboard));
                             break;
                     }
                 }
@@ -191,7 +190,7 @@ namespace RepeatsApp.ViewModels
         {
             var nextPage = GetNextPage();
 
-            if (nextPage.PageType == typeof(Dashboard))
+            if (nextPage.PageType == typeof(UI.Views.Dashboard))
             {
                 tracking.TrackEvent(new EventData("login", "start"));
                 LoginServiceCall();
@@ -314,15 +313,15 @@ namespace RepeatsApp.ViewModels
                     switch (Tracking.Tracking.Status)
                     {
                         case Tracking.Tracking.TrackingStatus.NotDetermined:
-                            Tracking.Tracking.RequestTrackingConsent(new NextPage(typeof(Dashboard)));
+                            Tracking.Tracking.RequestTrackingConsent(new NextPage(typeof(UI.Views.Dashboard)));
                             break;
                         case Tracking.Tracking.TrackingStatus.Authorised:
                             Tracking.Tracking.StartAdjustTracking("ADJUST_APP_TOKEN", true, true);
-                            await MyNav.PushNewRootAsync(new Dashboard(), false);
+                            await MyNav.PushNewRootAsync(new UI.Views.Dashboard(), false);
                             break;
                         default:
 
-                            await MyNav.PushNewRootAsync(new Dashboard(), false);
+                            await MyNav.PushNewRootAsync(new UI.Views.Dashboard(), false);
                             break;
                     }
 

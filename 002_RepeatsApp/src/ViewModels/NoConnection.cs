@@ -3,7 +3,6 @@ using RepeatsApp.ViewModels;
 using RepeatsAppService;
 using RepeatsAppService.BusinessLogic;
 using RepeatsAppService.Models.Data;
-using RepeatsAppService.Models.Enums;
 using Xamarin.Forms;
 using RepeatsApp.Models;
 using Acr.UserDialogs;

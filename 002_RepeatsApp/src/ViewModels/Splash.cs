@@ -104,16 +104,16 @@ namespace RepeatsApp.ViewModels
                 {
                     switch (myUser.LoginType)
                     {
-                        case LoginTypes.Password:
-                            next = new NextPage(typeof(LoginPassword), myUser, string.Empty);
+                        case Models.LoginTypes.Password:
+                            next = new NextPage(typeof(UI.Views.Login.LoginPassword), myUser, string.Empty);
                             break;
 
-                        case LoginTypes.Pin:
-                            next = new NextPage(typeof(LoginPin), myUser, string.Empty);
+                        case Models.LoginTypes.Pin:
+                            next = new NextPage(typeof(UI.Views.Login.LoginPin), myUser, string.Empty);
                             break;
 
-                        case LoginTypes.Auto:
-                            next = new NextPage(typeof(Dashboard));
+                        case Models.LoginTypes.Auto:
+                            next = new NextPage(typeof(UI.Views.Dashboard));
                             break;
                     }
                 }
@@ -142,7 +142,7 @@ namespace RepeatsApp.ViewModels
 
             // Auto-login happens only on the first run. On later runs an Auto user is sent to the
             // registration slides instead.
-            if (nextPage.PageType == typeof(Dashboard) && SharedData.Instance.FirstRun)
+            if (nextPage.PageType == typeof(UI.Views.Dashboard) && SharedData.Instance.FirstRun)
             {
                 CurrentMessage = "Logging In...";
                 tracking.TrackEvent(new EventData("login", "start"));
@@ -158,7 +158,7 @@ namespace RepeatsApp.ViewModels
                 //or dashboard?
 
                 //this is a bit of a mish-mash crazy stuff
-                if (nextPage.PageType == typeof(Dashboard))
+                if (nextPage.PageType == typeof(UI.Views.Dashboard))
                     nextPage = new NextPage(typeof(RegistrationSlidesV3));
 
                     await MyNav.PushNewRootAsync(nextPage);
@@ -258,15 +258,15 @@ namespace RepeatsApp.ViewModels
                     switch (Tracking.Tracking.Status)
                     {
                         case Tracking.Tracking.TrackingStatus.NotDetermined:
-                            Tracking.Tracking.RequestTrackingConsent(new NextPage(typeof(Dashboard)));
+                            Tracking.Tracking.RequestTrackingConsent(new NextPage(typeof(UI.Views.Dashboard)));
                             break;
                         case Tracking.Tracking.TrackingStatus.Authorised:
                             Tracking.Tracking.StartAdjustTracking("ADJUST_APP_TOKEN", true, true);
-                            await MyNav.PushNewRootAsync(new Dashboard(), false);
+                            await MyNav.PushNewRootAsync(new UI.Views.Dashboard(), false);
                             break;
                         default:
 
-                            await MyNav.PushNewRootAsync(new Dashboard(), false);
+                            await MyNav.PushNewRootAsync(new UI.Views.Dashboard(), false);
                             break;
                     }
 

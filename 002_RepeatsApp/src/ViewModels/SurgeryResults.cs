@@ -14,7 +14,6 @@ using RepeatsApp.ViewModels.Controls;
 using RepeatsApp.ViewModels.ListItems;
 using RepeatsAppService;
 using RepeatsAppService.Models.Data;
-using RepeatsAppService.RepeatsAppService;
 using Xamarin.Forms;
 
 namespace RepeatsApp.ViewModels
@@ -50,7 +49,7 @@ namespace RepeatsApp.ViewModels
   {
    tracking = new Tracking.Tracking(ToString());
    this.nextPage = nextPage;
-   if(nextPage.PageType == typeof(ConfirmRegistration) || nextPage.PageType == typeof(AddressSearch))
+   if(nextPage.PageType == typeof(ConfirmRegistration) || nextPage.PageType == typeof(UI.Views.AddressSearch))
    {
     ScreenHeader.MyNav.PageHeader = "Find Your GP Surgery";
     ScreenHeader.SubTitle = "Please select the surgery we need to connect with";
@@ -119,7 +118,7 @@ namespace RepeatsApp.ViewModels
     SharedData.Instance.CurrentUser.MyDetails.MySurgery = sender.FullSurgeryItem;
     SaveProspectPatient();
    }
-   else if(nextPage.PageType == typeof(Dashboard))
+   else if(nextPage.PageType == typeof(UI.Views.Dashboard))
    {
     SaveSurgeryCall(sender.FullSurgeryItem);
    }
@@ -132,7 +131,7 @@ namespace RepeatsApp.ViewModels
    {
     SharedData.Instance.CurrentUser.MyDetails.MySurgery = sender.FullSurgeryItem;
     // Registration only records the surgery locally and moves on; no server call is made here.
-    MyNav.PushSync(nextPage, false, PopPrevious: false, ShouldRoot: true);
+    MyNav.PushSync(nextPage, false);
    }
   }
 
@@ -263,7 +262,7 @@ namespace RepeatsApp.ViewModels
     }
     else
     {
-     MyNav.PushSync(nextPage, false, PopPrevious: false, ShouldRoot: true);
+     MyNav.PushSync(nextPage, false);
     }
    }
   }

@@ -14,7 +14,6 @@ using RepeatsApp.ViewModels.ListItems;
 using RepeatsAppService;
 using RepeatsAppService.Models.Data;
 using RepeatsAppService.Models.Results;
-using RepeatsAppService.RepeatsAppService;
 using Xamarin.Forms;
 
 namespace RepeatsApp.ViewModels
@@ -44,7 +43,7 @@ namespace RepeatsApp.ViewModels
   public SurgerySearch(NextPage nextPage)
   {
    tracking = new Tracking.Tracking(ToString());
-   if(nextPage.PageType == typeof(ConfirmRegistration) || nextPage.PageType == typeof(AddressSearch))
+   if(nextPage.PageType == typeof(ConfirmRegistration) || nextPage.PageType == typeof(UI.Views.AddressSearch))
    {
     ScreenHeader.MyNav.PageHeader = "Find Your GP Surgery";
     EventFlow = "registration";
@@ -128,7 +127,7 @@ namespace RepeatsApp.ViewModels
    else if(e.Result.MessageCode == 10003 || e.Result.MessageCode == 10002)
    {
     TriggerError("Surgery Lookup Service Error", "Session expired, please try again.", "-1", "SearchSurgeries");
-    CreateTempSession(mainPage: false);
+    CreateTempSession(false);
    }
    else if(!e.Result.Success)
    {
@@ -152,7 +151,7 @@ namespace RepeatsApp.ViewModels
     UserDialogs.Instance.HideLoading();
     FinishAction("SearchSurgeries");
     // The filled list is handed to the results page, which takes over the click handling.
-    MyNav.PushSync(new NextPage(typeof(UI.Views.SurgeryResults), SearchResults, nextPage), false, PopPrevious: false, ShouldRoot: true);
+    MyNav.PushSync(new NextPage(typeof(UI.Views.SurgeryResults), SearchResults, nextPage), false);
    }
   }
 

@@ -36,15 +36,15 @@ namespace RepeatsApp.ViewModels
     // The handler is removed before navigating so a second tap cannot navigate twice; it is not
     // put back, even on error.
     ContinueButton.OnClick -= ContinueButton_OnClick;
-    if(Tracking.Tracking.Status == TrackingStatus.Unknown)
+    if(Tracking.Tracking.Status == Tracking.Tracking.TrackingStatus.Unknown)
     {
      // When consent has not been asked yet, the permission request takes over navigation to
      // nextPage.
      Tracking.Tracking.RequestTrackingPermission(nextPage);
     }
-    else if(nextPage.PageType == typeof(Dashboard))
+    else if(nextPage.PageType == typeof(UI.Views.Dashboard))
     {
-     await MyNav.PushNewRootAsync(new Dashboard());
+     await MyNav.PushNewRootAsync(new UI.Views.Dashboard());
     }
     else
     {

@@ -37,7 +37,7 @@ namespace RepeatsApp.ViewModels
   {
    // TryOpenAsync returns false rather than throwing when no app handles the store URI; the third
    // choice passes an empty string for any other platform.
-   await Launcher.TryOpenAsync(new Uri(GenericFunctions.OnPlatform("itms-apps://itunes.apple.com/gb/app/id<APP_STORE_ID>?mt=8", "market://details?id=<ANDROID_PACKAGE_ID>",
+   await Xamarin.Essentials.Launcher.TryOpenAsync(new Uri(GenericFunctions.OnPlatform("itms-apps://itunes.apple.com/gb/app/id<APP_STORE_ID>?mt=8", "market://details?id=<ANDROID_PACKAGE_ID>",
     string.Empty)));
   }
  }

@@ -1,6 +1,5 @@
 using RepeatsApp.Models.Controls;
 using RepeatsApp.Tracking;
-using RepeatsApp.ViewModels.BaseModels;
 using RepeatsApp.ViewModels.Controls;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,5 +1,4 @@
 using FFImageLoading.Svg.Forms;
-using RepeatsApp.Utils.Constants;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

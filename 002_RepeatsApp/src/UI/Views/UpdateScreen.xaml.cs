@@ -1,6 +1,4 @@
-using RepeatsApp.Helpers;
 using RepeatsApp.Models;
-using RepeatsApp.Models.Ordering;
 using RepeatsApp.ViewModels;
 using Xamarin.Essentials;
 using Xamarin.Forms;

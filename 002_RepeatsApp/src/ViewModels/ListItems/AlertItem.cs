@@ -151,7 +151,7 @@ namespace RepeatsApp.ViewModels.ListItems
             }
             else if (AlertDetails.IsActionURL)
             {
-                await Launcher.TryOpenAsync(new Uri(AlertDetails.Action));
+                await Xamarin.Essentials.Launcher.TryOpenAsync(new Uri(AlertDetails.Action));
             }
         }
     }

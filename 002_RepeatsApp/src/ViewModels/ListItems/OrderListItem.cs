@@ -23,7 +23,7 @@ namespace RepeatsApp.ViewModels.ListItems
     /// </summary>
     public class OrderListItem : PropertyChangeHandler
     {
-        public delegate void Clicked(Order sender);
+        public delegate void Clicked(RepeatsAppService.Models.Data.Order sender);
 
         public delegate void Expanded(OrderListItem sender);
 
@@ -45,7 +45,7 @@ namespace RepeatsApp.ViewModels.ListItems
             "2 to 3", "4 to 5", "5 to 7", "7 to 10", "5-7", "8-14", "15-20"
         };
 
-        public OrderListItem(Order order, Tracking.Tracking tracking)
+        public OrderListItem(RepeatsAppService.Models.Data.Order order, Tracking.Tracking tracking)
         {
             RTSLink = new Command(RTSLink_OnClick);
             FullOrderItem = order;
@@ -299,7 +299,7 @@ namespace RepeatsApp.ViewModels.ListItems
         public event Clicked OnRTSClick;
         public event Expanded OnExpandedClick;
 
-        public Order FullOrderItem { get; }
+        public RepeatsAppService.Models.Data.Order FullOrderItem { get; }
 
         public bool HasLeadTime => LeadTimeItems.Count > 0;
         public bool HasND => NDItems.Count > 0;
@@ -555,13 +555,13 @@ namespace RepeatsApp.ViewModels.ListItems
         {
             // The TrackingId is concatenated into the query without encoding; the discarded task
             // means a failure to open is silently ignored.
-            _ = Launcher.TryOpenAsync(
+            _ = Xamarin.Essentials.Launcher.TryOpenAsync(
                 new Uri("https://www.royalmail.com/track-your-item?trackNumber=" + FullOrderItem.TrackingId));
         }
 
         private void NeedHelp_OnClick()
         {
-            _ = Launcher.TryOpenAsync(
+            _ = Xamarin.Essentials.Launcher.TryOpenAsync(
                 new Uri("https://www.brivanor.example/help-and-support"));
         }
 

@@ -12,9 +12,7 @@ using RepeatsApp.LocalBusinessLogic.ValidationRules;
 using RepeatsApp.Models;
 using RepeatsApp.Models.Controls;
 using RepeatsApp.Tracking;
-using RepeatsApp.UI.Old_Pages;
 using RepeatsApp.UI.Views;
-using RepeatsApp.UI.Views.CMS;
 using RepeatsApp.UI.Views.Login;
 using RepeatsApp.UI.Views.Menu;
 using RepeatsApp.ViewModels.Controls;
@@ -56,7 +54,7 @@ namespace RepeatsApp.ViewModels.Login
         };
         public LinkLabel ForgottenPassword { get; set; } = new LinkLabel("Forgotten your password?");
         public DateOfBirth DateOfBirthPopup { get; } = new DateOfBirth { IsVisible = false };
-        public LoginPassword LoginCredentials { get; set; } = new LoginPassword();
+        public RepeatsAppService.BusinessLogic.LoginPassword LoginCredentials { get; set; } = new RepeatsAppService.BusinessLogic.LoginPassword();
 
         private bool showPassword;
         public bool ShowPassword
@@ -193,7 +191,7 @@ namespace RepeatsApp.ViewModels.Login
                 // A user already stored on the device is always sent as remembered, and keeps a
                 // saved password or auto-login setting even if the box is unticked.
                 LoginCredentials.DeviceDetails.AccountRemembered = true;
-                if (!RememberPassword) RememberPassword = !string.IsNullOrWhiteSpace(user.Password) || user.LoginType == LoginTypes.Auto;
+                if (!RememberPassword) RememberPassword = !string.IsNullOrWhiteSpace(user.Password) || user.LoginType == Models.LoginTypes.Auto;
             }
 
             // The credential type sent to the service follows the password choice; the same object
@@ -211,7 +209,7 @@ namespace RepeatsApp.ViewModels.Login
             }
             else
             {
-                remoteCredentials = new LoginPassword
+                remoteCredentials = new RepeatsAppService.BusinessLogic.LoginPassword
                 {
                     DeviceDetails = LoginCredentials.DeviceDetails,
                     DeviceDateTime = DateTime.Now,

@@ -7,7 +7,6 @@ using RepeatsApp.Globals;
 using RepeatsApp.LocalBusinessLogic;
 using RepeatsApp.Models;
 using RepeatsApp.Models.Controls;
-using RepeatsApp.ServiceConnections.Services.Login;
 using RepeatsApp.Tracking;
 using RepeatsApp.UI.Views;
 using RepeatsApp.UI.Views.Login;
@@ -59,7 +58,7 @@ namespace RepeatsApp.ViewModels.Login
             tracking = new Tracking.Tracking(ToString());
             if (localAccount.LoginAttempts >= 3)
             {
-                MyNav.PushSync(new NextPage(typeof(LoginFull), string.Empty));
+                MyNav.PushSync(new NextPage(typeof(UI.Views.Login.LoginFull), string.Empty));
             }
 
             this.localAccount = localAccount;
@@ -281,7 +280,7 @@ namespace RepeatsApp.ViewModels.Login
                 {
                     
                     await MyNav.Pop(false);
-                    await MyNav.Push(new NextPage(typeof(LoginFull), string.Empty));
+                    await MyNav.Push(new NextPage(typeof(UI.Views.Login.LoginFull), string.Empty));
                 }
                 
                 tracking.TrackEvent
@@ -330,7 +329,7 @@ namespace RepeatsApp.ViewModels.Login
             }
             else //From app startup
             {
-                await MyNav.PushNewRootAsync(new Dashboard());
+                await MyNav.PushNewRootAsync(new UI.Views.Dashboard());
             }
 
             FinishAction(nameof(LoginServiceCall));
@@ -353,7 +352,7 @@ namespace RepeatsApp.ViewModels.Login
         {
             if (PerformAction(nameof(DifferentUserAcion)) == false) { return; }
 
-            await MyNav.Push(new NextPage(typeof(LoginFull), string.Empty));
+            await MyNav.Push(new NextPage(typeof(UI.Views.Login.LoginFull), string.Empty));
 
             FinishAction(nameof(DifferentUserAcion));
         }
@@ -380,7 +379,7 @@ namespace RepeatsApp.ViewModels.Login
 
         private async void ForgottenPassword_OnClick()
         {
-            await MyNav.Push(new NextPage(typeof(PasswordReset)));
+            await MyNav.Push(new NextPage(typeof(UI.Views.Login.PasswordReset)));
         }
 
         private void DateOfBirthPopup_OnComplete()

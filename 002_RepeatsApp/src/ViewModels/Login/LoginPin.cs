@@ -6,7 +6,6 @@ using OneSignalSDK.Xamarin;
 using RepeatsApp.Globals;
 using RepeatsApp.LocalBusinessLogic;
 using RepeatsApp.Models;
-using RepeatsApp.ServiceConnections.Services.Login;
 using RepeatsApp.Tracking;
 using RepeatsApp.UI.Views;
 using RepeatsApp.UI.Views.Login;
@@ -183,7 +182,7 @@ namespace RepeatsApp.ViewModels.Login
                 if (localAccount.LoginAttempts >= 3)
                 {
                     await MyNav.Pop(false);
-                    await MyNav.Push(new NextPage(typeof(LoginFull), string.Empty));
+                    await MyNav.Push(new NextPage(typeof(UI.Views.Login.LoginFull), string.Empty));
                 }
                 
                 tracking.TrackEvent
@@ -225,7 +224,7 @@ namespace RepeatsApp.ViewModels.Login
             }
             else //From app startup
             {
-                await MyNav.PushNewRootAsync(new Dashboard());
+                await MyNav.PushNewRootAsync(new UI.Views.Dashboard());
             }
 
 
@@ -249,7 +248,7 @@ namespace RepeatsApp.ViewModels.Login
         {
             if (PerformAction(nameof(DifferentUserAcion)) == false) { return; }
 
-            await MyNav.Push(new NextPage(typeof(LoginFull), string.Empty));
+            await MyNav.Push(new NextPage(typeof(UI.Views.Login.LoginFull), string.Empty));
 
             FinishAction(nameof(DifferentUserAcion));
         }

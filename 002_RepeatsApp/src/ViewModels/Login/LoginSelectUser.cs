@@ -122,7 +122,7 @@ namespace RepeatsApp.ViewModels.Login
         {
             if (!PerformAction("DifferentUserAcion")) { return; }
 
-            await MyNav.Push(new NextPage(typeof(LoginFull), new object[] { string.Empty }));
+            await MyNav.Push(new NextPage(typeof(UI.Views.Login.LoginFull), new object[] { string.Empty }));
 
             FinishAction("DifferentUserAcion");
         }
@@ -138,13 +138,13 @@ namespace RepeatsApp.ViewModels.Login
             {
                 switch (userSelected.LoginType)
                 {
-                    case LoginTypes.Password:
+                    case Models.LoginTypes.Password:
                         await MyNav.Push(new NextPage(typeof(UI.Views.Login.LoginPassword), new object[] { userSelected, string.Empty }));
                         break;
-                    case LoginTypes.Pin:
-                        await MyNav.Push(new NextPage(typeof(LoginPin), new object[] { userSelected, string.Empty }));
+                    case Models.LoginTypes.Pin:
+                        await MyNav.Push(new NextPage(typeof(UI.Views.Login.LoginPin), new object[] { userSelected, string.Empty }));
                         break;
-                    case LoginTypes.Auto:
+                    case Models.LoginTypes.Auto:
                         // Auto login is not awaited, so FinishAction("SelectAction") runs at once
                         // while the separate "LoginServiceCall" action stays open until the
                         // service replies.
@@ -156,7 +156,7 @@ namespace RepeatsApp.ViewModels.Login
             }
             else // user has been locked out - start over with a full log in.
             {
-                await MyNav.Push(new NextPage(typeof(LoginFull), new object[] { string.Empty }));
+                await MyNav.Push(new NextPage(typeof(UI.Views.Login.LoginFull), new object[] { string.Empty }));
             }
 
             FinishAction("SelectAction");
@@ -233,7 +233,7 @@ namespace RepeatsApp.ViewModels.Login
                 FinishAction("LoginServiceCall");
                 UserDialogs.Instance.HideLoading();
 
-                await MyNav.Push(new NextPage(typeof(LoginFull), new object[] { "Auto Login Error" }));
+                await MyNav.Push(new NextPage(typeof(UI.Views.Login.LoginFull), new object[] { "Auto Login Error" }));
                 tracking.TrackEvent(new EventData("login", "auto-failed", new EventParameter("error", e.Result.Message, "nhs")));
                 return;
             }

@@ -146,7 +146,7 @@ namespace RepeatsApp.ViewModels.Login
             });
             // reset stack
             MyNav.PopToRootSync();
-            MyNav.PushSync(new NextPage(typeof(LoginFull), new object[] { string.Empty }));
+            MyNav.PushSync(new NextPage(typeof(UI.Views.Login.LoginFull), new object[] { string.Empty }));
 
             UserDialogs.Instance.HideLoading();
 

@@ -53,7 +53,7 @@ namespace RepeatsApp.ViewModels.Login
 
             // Credentials start from the session's last saved credentials; the password is filled
             // in from the text box on each attempt.
-            LoginCredentials = new LoginPassword
+            LoginCredentials = new RepeatsAppService.BusinessLogic.LoginPassword
             {
                 DeviceDateTime = SharedData.Instance.CurrentUserCredentials.DeviceDateTime,
                 DeviceDetails = StoredData.Instance.DeviceDetails.GetRemoteDeviceInfo(),
@@ -93,7 +93,7 @@ namespace RepeatsApp.ViewModels.Login
             }
         };
 
-        public LoginPassword LoginCredentials { get; set; }
+        public RepeatsAppService.BusinessLogic.LoginPassword LoginCredentials { get; set; }
 
         public bool ShowPassword
         {
@@ -279,7 +279,7 @@ namespace RepeatsApp.ViewModels.Login
 
             SharedData.Instance.Clear();
 
-            await MyNav.PushNewRootAsync(new Splash());
+            await MyNav.PushNewRootAsync(new UI.Views.Splash());
         }
 
         private void GetTextBoxValues()

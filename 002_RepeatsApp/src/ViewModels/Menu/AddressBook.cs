@@ -73,6 +73,39 @@ namespace RepeatsApp.ViewModels.Menu
         public Controls.LinkLabel EditDefaultAddress { get; set; }
 
         /// <summary>
+        /// The default address is shown on its own; every other saved address is a row of
+        /// AddressList.
+        /// </summary>
+        public AddressBook()
+        {
+            tracking = new Tracking.Tracking(ToString());
+            serviceClient = RepeatService.Instance.ServiceClient;
+            ScreenHeader = new Controls.MainHeader(true);
+            ScreenHeader.MyNav.PageHeader = "Your Account";
+            ScreenHeader.SubTitle = "Address book";
+            ScreenHeader.MyNav.NavTracking = tracking;
+
+            addressList = SharedData.Instance.CurrentUser.MyDetails.AddressList;
+            DefaultAddress = RemoteAddressToLocal(addressList.FirstOrDefault(b => b.IsDefault) ?? addressList.First());
+            AddressList = new ObservableCollection<AddressBookItem>(addressList.Where(b => b != DefaultAddress.FullAddressItem).Select(RemoteAddressToLocal));
+
+            var preferences = SharedData.Instance.CurrentUser.MyDetails.MarketingInfo?.DeliveryPreferences;
+            DeliveryLetterboxConsent = GenericFunctions.BoolToString(preferences?.LetterBoxConsent);
+            DeliverySafeplaceConsent = GenericFunctions.BoolToString(preferences?.UseSafePlace);
+            ShowSafeplace = preferences?.UseSafePlace == true;
+
+            AddAddress = new Controls.Button("Add Address", Controls.Button.ButtonTypes.Green);
+            AddAddress.OnClick += AddAddress_OnClick;
+            AddAddress.SetTracking(tracking, "AddAddress");
+            EditDeliveryPreference = new Controls.LinkLabel("Edit") { IsVisible = true, UnderlineOption = LayoutOptions.Center };
+            EditDeliveryPreference.OnClick += EditDeliveryPreferenceClicked;
+            EditDefaultAddress = new Controls.LinkLabel("Edit") { IsVisible = true, UnderlineOption = LayoutOptions.Center };
+            EditDefaultAddress.OnClick += EditDefaultAddressClicked;
+
+            tracking.TrackView("/account/address-book");
+        }
+
+        /// <summary>
         /// Handlers are unhooked so the controls do not keep this view model alive after the page
         /// goes.
         /// </summary>

@@ -11,7 +11,6 @@ using RepeatsApp.Models.Controls;
 using RepeatsApp.Tracking;
 using RepeatsApp.UI.Views;
 using RepeatsApp.UI.Views.Menu;
-using RepeatsApp.ViewModels.Account;
 using RepeatsApp.ViewModels.Controls;
 using RepeatsAppService;
 using RepeatsAppService.BusinessLogic;
@@ -39,7 +38,7 @@ namespace RepeatsApp.ViewModels.Menu
         private bool showPassword;
 
         public MainHeader ScreenHeader { get; } = new MainHeader(true);
-        public Button UpdatePasswordButton { get; } = new Button("Update Password", Button.ButtonTypes.Green);
+        public Controls.Button UpdatePasswordButton { get; } = new Controls.Button("Update Password", Controls.Button.ButtonTypes.Green);
         public TextBox EmailAddress { get; set; } = new TextBox("Email Address")
         {
             KeyboardType = Keyboard.Email,
@@ -195,7 +194,7 @@ namespace RepeatsApp.ViewModels.Menu
                 // The local user record decides the credential type. A missing record or any
                 // non-Auto login falls back to LoginPassword.
                 var user = StoredData.Instance.FindUser(EmailAddress.Text, SharedData.Instance.CurrentUserCredentials.DateOfBirth);
-                if (user != null && user.LoginType == LoginTypes.Auto)
+                if (user != null && user.LoginType == Models.LoginTypes.Auto)
                 {
                     // The plain new password is sent here. It is replaced by the salted hash only
                     // after the server confirms the change.
@@ -311,19 +310,19 @@ namespace RepeatsApp.ViewModels.Menu
             {
                 // Only Auto and LocalPassword users get their credentials replaced. Other login
                 // types leave CurrentUserCredentials unchanged.
-                if ((user.LoginType == LoginTypes.Auto || user.LoginType == LoginTypes.LocalPassword))
+                if ((user.LoginType == Models.LoginTypes.Auto || user.LoginType == Models.LoginTypes.Password))
                 {
-                    if (user.LoginType == LoginTypes.Auto)
+                    if (user.LoginType == Models.LoginTypes.Auto)
                     {
                         ((AutoLogin)remoteCredentials).PasswordData = hashedPass;
                     }
-                    else if (user.LoginType == LoginTypes.LocalPassword)
+                    else if (user.LoginType == Models.LoginTypes.Password)
                     {
                         ((LoginPassword)remoteCredentials).PasswordData = hashedPass;
                     }
 
                     SharedData.Instance.CurrentUserCredentials = remoteCredentials;
-                    if (user.LoginType == LoginTypes.Auto)
+                    if (user.LoginType == Models.LoginTypes.Auto)
                     {
                         // Only Auto users have the hash saved to local storage. If the date of
                         // birth is null, the current time is stored instead.
@@ -339,7 +338,7 @@ namespace RepeatsApp.ViewModels.Menu
 
             // Loading is hidden only on success here. The error paths rely on TriggerError to end
             // the action.
-            MyNav.PushSync(new NextPage(typeof(Dashboard)), false, false, false, true);
+            MyNav.PushSync(new NextPage(typeof(UI.Views.Dashboard)), false, false, false, true);
             
             UserDialogs.Instance.HideLoading();
             FinishAction("UpdatePassword");

@@ -11,7 +11,6 @@ using RepeatsApp.Models.Controls;
 using RepeatsApp.Tracking;
 using RepeatsApp.UI.Views;
 using RepeatsApp.UI.Views.Menu;
-using RepeatsApp.ViewModels.Account;
 using RepeatsApp.ViewModels.Controls;
 using RepeatsAppService;
 using Xamarin.Essentials;
@@ -29,7 +28,7 @@ namespace RepeatsApp.ViewModels.Menu
         private readonly Tracking.Tracking tracking;
 
         public MainHeader ScreenHeader { get; } = new MainHeader(true);
-        public Button Save { get; } = new Button("Save changes", Button.ButtonTypes.Green);
+        public Controls.Button Save { get; } = new Controls.Button("Save changes", Controls.Button.ButtonTypes.Green);
         public ComboBox Type { get; set; } = new ComboBox("Contact Preference");
         public LinkLabel EditDevices { get; set; } = new LinkLabel("Edit")
         {
@@ -315,7 +314,7 @@ namespace RepeatsApp.ViewModels.Menu
 
             UserDialogs.Instance.HideLoading();
 
-            MyNav.PushSync(new NextPage(typeof(Dashboard)), false, false, false, true);
+            MyNav.PushSync(new NextPage(typeof(UI.Views.Dashboard)), false, false, false, true);
 
             FinishAction("Save_OnClick");
         }
@@ -323,12 +322,12 @@ namespace RepeatsApp.ViewModels.Menu
         private async void ContactCareCommand_OnClick()
         {
             // TryOpenAsync returns false rather than throwing when the device cannot dial.
-            await Launcher.TryOpenAsync(new Uri("tel:" + StoredData.TORNEVANTelephone));
+            await Xamarin.Essentials.Launcher.TryOpenAsync(new Uri("tel:" + StoredData.TORNEVANTelephone));
         }
 
         private void EditDevicesClicked()
         {
-            MyNav.PushSync(new NextPage(typeof(NotificationPreferences)), false, false, false, true);
+            MyNav.PushSync(new NextPage(typeof(UI.Views.Menu.NotificationPreferences)), false, false, false, true);
         }
     }
 }

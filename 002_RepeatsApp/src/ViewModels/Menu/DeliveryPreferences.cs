@@ -4,13 +4,11 @@ using RepeatsAppService;
 using RepeatsApp.ViewModels.Controls;
 using System.Collections.Generic;
 using RepeatsApp.Globals;
-using RepeatsApp.Interfaces;
 using RepeatsApp.LocalBusinessLogic.ValidationRules;
 using RepeatsApp.Models;
 using RepeatsApp.Models.Controls;
 using RepeatsApp.Tracking;
 using System.Windows.Input;
-using RepeatsApp.UI.Controls;
 using Xamarin.Forms;
 
 namespace RepeatsApp.ViewModels.Menu
@@ -35,7 +33,7 @@ namespace RepeatsApp.ViewModels.Menu
         public BinaryChoice SafeplaceConsent { get; }
         public ComboBox SafeplaceCombo { get; } = new ComboBox("Safeplace") { ValidationRules = new List<IValidation>() { new IsNotEmpty("Please select a safeplace") }, Items = new List<string> { "In the porch", "Leave with a neighbour", "In the garage", "In the shed", "At reception" , "Other" }, IsVisible = false };
         public TextBox SafeplaceOther { get; } = new TextBox("Specify your safeplace") { ValidationRules = new List<IValidation>() { new IsNotEmpty("Please specify your safeplace"), new IsBelowCharLimit(200, "Safeplace must be 200 characters or fewer") }, IsVisible = false };
-        public Button Save { get; } = new Button("Save", Button.ButtonTypes.Green);
+        public Controls.Button Save { get; } = new Controls.Button("Save", Controls.Button.ButtonTypes.Green);
         public LinkLabel ControlledDrugInfo { get; } = new LinkLabel("What is a controlled drug?") { LinkColour = (Color)Application.Current.Resources["TORNEVANBlue"] };
 
         public ICommand LLTInfoCommand { get; }

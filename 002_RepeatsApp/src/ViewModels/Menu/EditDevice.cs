@@ -25,7 +25,7 @@ namespace RepeatsApp.ViewModels.Menu
         private string warningMessage;
         private bool isWarningVisible;
         private bool pushEnabled;
-        private readonly RepeatsAppService.RepeatsAppSrvClient serviceClient = RepeatsApp.RepeatsAppService.RepeatService.Instance.ServiceClient;
+        private readonly RepeatsAppService.RepeatsAppSrvClient serviceClient = RepeatsAppService.RepeatService.Instance.ServiceClient;
 
         public EditDevice(DeviceInfo device)
         {

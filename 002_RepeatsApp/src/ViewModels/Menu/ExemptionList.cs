@@ -26,7 +26,7 @@ namespace RepeatsApp.ViewModels.Menu
         public Button EditExemptionButton { get; } = new Button("Edit", Button.ButtonTypes.Green);
         public Button DeleteButton { get; } = new Button("Delete", Button.ButtonTypes.Red);
         public ObservableCollection<LocalExemption> OldExemptions { get; } = new ObservableCollection<LocalExemption>();
-        private readonly RepeatsAppService.RepeatsAppSrvClient serviceClient = RepeatsApp.RepeatsAppService.RepeatService.Instance.ServiceClient;
+        private readonly RepeatsAppService.RepeatsAppSrvClient serviceClient = RepeatsAppService.RepeatService.Instance.ServiceClient;
 
         public ExemptionList()
         {
@@ -160,12 +160,12 @@ namespace RepeatsApp.ViewModels.Menu
         {
             // TryOpenAsync returns false rather than throwing when no app can open the link. The
             // result is ignored.
-            await Launcher.TryOpenAsync(new Uri("https://services.nhsbsa.nhs.uk/check-for-help-paying-nhs-costs/start-exempt"));
+            await Xamarin.Essentials.Launcher.TryOpenAsync(new Uri("https://services.nhsbsa.nhs.uk/check-for-help-paying-nhs-costs/start-exempt"));
         }
 
         private async void Policy_OnClick()
         {
-            await Launcher.TryOpenAsync(new Uri("https://www.online-pharmacy.example/terms.html#exemptionSection"));
+            await Xamarin.Essentials.Launcher.TryOpenAsync(new Uri("https://www.online-pharmacy.example/terms.html#exemptionSection"));
         }
     }
 }

@@ -21,7 +21,7 @@ namespace RepeatsApp.ViewModels.Menu
         public ICommand PrivacyLink { get; }
 
         public MainHeader ScreenHeader { get; } = new MainHeader(true);
-        public Button Save { get; } = new Button("Save changes", Button.ButtonTypes.Green);
+        public Controls.Button Save { get; } = new Controls.Button("Save changes", Controls.Button.ButtonTypes.Green);
 
         /// <summary>
         /// These checkbox properties read and write the shared user record directly. A toggle
@@ -120,7 +120,7 @@ namespace RepeatsApp.ViewModels.Menu
         {
             // TryOpenAsync returns false instead of throwing when nothing can open the link. The
             // result is not used.
-            await Launcher.TryOpenAsync(new Uri("https://www.brivanor.co.uk/privacy"));
+            await Xamarin.Essentials.Launcher.TryOpenAsync(new Uri("https://www.brivanor.co.uk/privacy"));
         }
         
         private void Save_OnClick()
@@ -166,7 +166,7 @@ namespace RepeatsApp.ViewModels.Menu
 
             // Loading is hidden only on success, just before leaving for the dashboard.
             UserDialogs.Instance.HideLoading();
-            MyNav.PushSync(new NextPage(typeof(Dashboard)) , false, false, false);
+            MyNav.PushSync(new NextPage(typeof(UI.Views.Dashboard)) , false, false, false);
             FinishAction(nameof(Save_OnClick));
         }
 

@@ -156,7 +156,7 @@ namespace RepeatsApp.ViewModels.Menu
             }
 
             bool hideLoading = SharedFunctions.Instance.GetHideLoading(nextPage.PageType);
-            MyNav.PushSync(nextPage, animate: false, hideBackButton: false, hideNavBarLine: false, hideLoading);
+            MyNav.PushSync(nextPage, hideLoading: hideLoading);
         }
 
         void ServiceClient_UpdateNotificationStatusCompleted(object sender, UpdateNotificationStatusCompletedEventArgs e)

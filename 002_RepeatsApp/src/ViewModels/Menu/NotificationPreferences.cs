@@ -100,7 +100,7 @@ namespace RepeatsApp.ViewModels.Menu
 
         void NewDeviceListItem_OnEdit(RepeatsAppService.Models.Data.DeviceInfo sender)
         {
-            MyNav.PushSync(new NextPage(typeof(EditDevice), sender), animate: false, hideBackButton: false, hideNavBarLine: false, hideLoading: true);
+            MyNav.PushSync(new NextPage(typeof(UI.Views.Menu.EditDevice), sender));
         }
     }
 }

@@ -231,7 +231,7 @@ namespace RepeatsApp.ViewModels.Menu
 
         void SplitOrder(RepeatsAppService.Models.Data.Order sender)
         {
-            MyNav.PushSync(new NextPage(typeof(SplitOrder), sender.OrderNumber), animate: false, hideBackButton: false, hideNavBarLine: false, hideLoading: true);
+            MyNav.PushSync(new NextPage(typeof(UI.Views.Menu.SplitOrder), sender.OrderNumber));
         }
 
         void DisplayRTSPopup(RepeatsAppService.Models.Data.Order sender)

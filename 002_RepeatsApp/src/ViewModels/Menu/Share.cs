@@ -140,7 +140,7 @@ namespace RepeatsApp.ViewModels.Menu
         /// </summary>
         private async System.Threading.Tasks.Task OpenUriAsync(Uri uri, string uriSource)
         {
-            var result = await Launcher.TryOpenAsync(uri);
+            var result = await Xamarin.Essentials.Launcher.TryOpenAsync(uri);
             if (!result)
                 await UserDialogs.Instance.AlertAsync($"An error was encountered when trying to open {uriSource}", "Error");
         }

@@ -74,7 +74,7 @@ namespace RepeatsApp.ViewModels.Menu
                 }
                 else
                 {
-                    MyNav.PushSync(new NextPage(typeof(ReAuth), new NextPage(typeof(CreatePin),CreatePin.ScreenTypes.NewPin, string.Empty), "Please enter your password to gain access to your PIN number."),false,false,false,true);
+                    MyNav.PushSync(new NextPage(typeof(ReAuth), new NextPage(typeof(UI.Views.Menu.CreatePin),CreatePin.ScreenTypes.NewPin, string.Empty), "Please enter your password to gain access to your PIN number."),false,false,false,true);
                 }
                 // Fire-and-forget save; the setter does not wait for it, and a failed save goes
                 // unnoticed here.
@@ -151,7 +151,7 @@ namespace RepeatsApp.ViewModels.Menu
         private async void ChangePinAction()
         {
             if (!PerformAction(nameof(ChangePinAction), false)) return;
-            await MyNav.Push(new NextPage(typeof(ReAuth), new NextPage(typeof(CreatePin),CreatePin.ScreenTypes.NewPin, string.Empty), "Please enter your password to gain access to your PIN number."),false,false,false,true);
+            await MyNav.Push(new NextPage(typeof(ReAuth), new NextPage(typeof(UI.Views.Menu.CreatePin),CreatePin.ScreenTypes.NewPin, string.Empty), "Please enter your password to gain access to your PIN number."),false,false,false,true);
             FinishAction(nameof(ChangePinAction));
         }
     }

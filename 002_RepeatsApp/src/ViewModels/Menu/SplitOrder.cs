@@ -1,22 +1,13 @@
 using System;
 using System.Linq;
 using Acr.UserDialogs;
-using RepeatsApp.BusinessLogic;
 using RepeatsApp.Globals;
 using RepeatsApp.LocalBusinessLogic;
 using RepeatsApp.Models;
-using RepeatsApp.Models.Dynamic;
 using RepeatsApp.Tracking;
-using RepeatsApp.UI.Controls.PopUps;
-using RepeatsApp.UI.Old_Pages.Dashboard;
-using RepeatsApp.UI.Views.Basket;
 using RepeatsApp.UI.Views.Menu;
-using RepeatsApp.UI.Views.Shipping;
-using RepeatsApp.Utils;
 using RepeatsApp.ViewModels.Controls;
 using RepeatsApp.ViewModels.ListItems;
-using RepeatsApp.ViewModels.ListItems.Order;
-using RepeatsApp.ViewModels.Menu.Shipping;
 using RepeatsAppService;
 using RepeatsAppService.Models.Data;
 using RepeatsAppService.Models.Results;
@@ -48,7 +39,7 @@ namespace RepeatsApp.ViewModels.Menu
 
             // Matches on the raw string, not the parsed int, so the order must already be in the
             // cached order list; a miss gives a null order to the list item.
-            Order order = SharedData.Instance.CurrentUser.MyOrders.FirstOrDefault(b => b.OrderNumber == orderId);
+            var order = SharedData.Instance.CurrentUser.MyOrders.FirstOrDefault(b => b.OrderNumber == orderId);
             OrderDetails = new OrderListItem(order, tracking);
 
             SplitButton.OnClick += SplitButton_OnClick;

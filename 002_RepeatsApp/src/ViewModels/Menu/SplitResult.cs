@@ -84,7 +84,7 @@ namespace RepeatsApp.ViewModels.Menu
         private async void ContactLink()
         {
             Uri uri = new Uri("https://www.repeat-prescriptions.example/help-and-support");
-            await Launcher.TryOpenAsync(uri);
+            await Xamarin.Essentials.Launcher.TryOpenAsync(uri);
         }
 
         private void ReturnButton_OnClick()

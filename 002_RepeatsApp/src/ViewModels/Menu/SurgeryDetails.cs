@@ -73,13 +73,13 @@ namespace RepeatsApp.ViewModels.Menu
                 // Spaces are removed so the tel: URI holds only the number, e.g. "01234 567 890"
                 // becomes "01234567890".
                 string surgeryNumber = SharedData.Instance.CurrentUser.MyDetails.MySurgery.Telephone.Replace(" ", string.Empty);
-                await Launcher.TryOpenAsync("tel:" + surgeryNumber);
+                await Xamarin.Essentials.Launcher.TryOpenAsync("tel:" + surgeryNumber);
             }
         }
 
         private async void CallTORNEVAN_OnClick()
         {
-            await Launcher.TryOpenAsync("tel:" + StoredData.TORNEVANTelephone);
+            await Xamarin.Essentials.Launcher.TryOpenAsync("tel:" + StoredData.TORNEVANTelephone);
         }
 
         private void ChangeSurgery_OnClick()

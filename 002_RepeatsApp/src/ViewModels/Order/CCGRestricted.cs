@@ -128,7 +128,7 @@ namespace RepeatsApp.ViewModels.Order
             {
                 // Builds the URI from the raw number; a malformed one throws UriFormatException,
                 // which is reported.
-                await Launcher.TryOpenAsync(new Uri($"tel:{mySurgery.Telephone}"));
+                await Xamarin.Essentials.Launcher.TryOpenAsync(new Uri($"tel:{mySurgery.Telephone}"));
             }
             catch(UriFormatException ex)
             {
@@ -144,7 +144,7 @@ namespace RepeatsApp.ViewModels.Order
             {
                 // Only URI format errors are caught; other launcher exceptions escape this async
                 // void handler.
-                await Launcher.TryOpenAsync(new Uri($"mailto:{mySurgery.Email}"));
+                await Xamarin.Essentials.Launcher.TryOpenAsync(new Uri($"mailto:{mySurgery.Email}"));
             }
             catch (UriFormatException ex)
             {

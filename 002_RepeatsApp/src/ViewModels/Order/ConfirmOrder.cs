@@ -7,10 +7,8 @@ using RepeatsApp.Models;
 using RepeatsApp.Models.Controls;
 using RepeatsApp.Tracking;
 using RepeatsApp.UI.Views;
-using RepeatsApp.UI.Views.Checkout;
 using RepeatsApp.UI.Views.Menu;
 using RepeatsApp.UI.Views.Order;
-using RepeatsApp.UI.Views.Summary;
 using RepeatsApp.ViewModels.Controls;
 using RepeatsApp.ViewModels.Popups;
 using RepeatsAppService.Models.Data;
@@ -21,7 +19,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Xamarin.Forms;
-using RepeatsApp.ViewModels.Checkout;
 using System.Globalization;
 
 namespace RepeatsApp.ViewModels.Order
@@ -537,7 +534,7 @@ namespace RepeatsApp.ViewModels.Order
             string nonce = NewOrder?.PaymentNonce ?? string.Empty;
             string last_four = defaultCard?.LastFour ?? string.Empty;
 
-            MyNav.PushSync(new NextPage(typeof(PaymentMethod), new object[] { nonce, last_four }));
+            MyNav.PushSync(new NextPage(typeof(UI.Views.Order.SelectPayment)));
         }
 
         /// <summary>

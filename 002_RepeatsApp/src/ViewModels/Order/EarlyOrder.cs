@@ -12,7 +12,6 @@ using RepeatsApp.ViewModels.Controls;
 using RepeatsApp.ViewModels.Popups;
 using RepeatsAppService;
 using RepeatsAppService.Models.Results;
-using RepeatsAppService.Proxy;
 using Xamarin.Forms;
 using Button = RepeatsApp.ViewModels.Controls.Button;
 using Device = Xamarin.Forms.Device;

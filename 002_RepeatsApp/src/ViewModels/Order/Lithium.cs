@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using RepeatsApp.Globals;
+using RepeatsApp.LocalBusinessLogic.ValidationRules;
 using RepeatsApp.Models;
 using RepeatsApp.Models.Controls;
 using RepeatsApp.Tracking;
@@ -201,7 +202,7 @@ namespace RepeatsApp.ViewModels.Order
 
             // isReplace suggests this page is swapped out for the next one rather than stacked
             // under it.
-            MyNav.PushSync(nextPage, animate: true, isReplace: true);
+            MyNav.PushSync(nextPage, replace: true);
         }
         #endregion
 

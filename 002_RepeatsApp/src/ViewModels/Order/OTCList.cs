@@ -327,12 +327,12 @@ namespace RepeatsApp.ViewModels.Order
             // on to address selection.
             if (IsEditing)
             {
-                MyNav.RemovePage(typeof(ConfirmOrder));
+                MyNav.RemovePage(typeof(UI.Views.Order.ConfirmOrder));
                 await MyNav.Pop(false, true);
             }
             else
             {
-                await MyNav.Push(new NextPage(typeof(SelectAddress), new object[] { false }), false, false, false, true);
+                await MyNav.Push(new NextPage(typeof(UI.Views.Order.SelectAddress), new object[] { false }), false, false, false, true);
             }
         }
 

@@ -54,7 +54,7 @@ namespace RepeatsApp.ViewModels.Order
             // wiring. The early return also skips setting IsComplete and the tracking view.
             if (SharedData.Instance.CurrentUser.MyDetails.MySurgery.CCGRestricted)
             {
-                MyNav.ReplacePages(new NextPage(typeof(CCGRestricted)), new System.Collections.Generic.List<Type>() { typeof(UI.Views.Order.RepeatsList) }, disposeViewModel: false, disposePage: true);
+                MyNav.ReplacePages(new NextPage(typeof(UI.Views.Order.CCGRestricted)), new System.Collections.Generic.List<Type>() { typeof(UI.Views.Order.RepeatsList) });
                 return;
             }
 
@@ -222,11 +222,11 @@ namespace RepeatsApp.ViewModels.Order
             }
             else if (SharedData.Instance.CrossSellEnabled)
             {
-                nextPage = new NextPage(typeof(OTCList));
+                nextPage = new NextPage(typeof(UI.Views.Order.OTCList));
             }
             else
             {
-                nextPage = new NextPage(typeof(SelectAddress), false);
+                nextPage = new NextPage(typeof(UI.Views.Order.SelectAddress), false);
             }
             
             var hasWarfarin = MedsList.Where(b=> b.FullRepeatItem.IsWarfarin && b.InBasket).Any();
@@ -237,17 +237,17 @@ namespace RepeatsApp.ViewModels.Order
                 // Each wrapper pushes the earlier target one step later. Because Lithium is
                 // wrapped after Warfarin, the order runs EarlyOrder, then Lithium, then Warfarin,
                 // then the checkout page chosen above.
-                nextPage = new NextPage(typeof(Warfarin), nextPage);
+                nextPage = new NextPage(typeof(UI.Views.Order.Warfarin), nextPage);
             }
 
             if (hasLithium)
             {
-                nextPage = new NextPage(typeof(Lithium), nextPage);
+                nextPage = new NextPage(typeof(UI.Views.Order.Lithium), nextPage);
             }
 
             if (EarlyOrderBox.IsChecked)
             {
-                nextPage = new NextPage(typeof(EarlyOrder), nextPage);
+                nextPage = new NextPage(typeof(UI.Views.Order.EarlyOrder), nextPage);
                 // With the early-order step in front, the push is made without the security check.
                 securityNeeded = false;
             }
@@ -259,7 +259,7 @@ namespace RepeatsApp.ViewModels.Order
             }
 
             tracking.TrackEvent(new EventData("order", "start"));
-            MyNav.PushSync(nextPage, false, disposePage: false, disposeViewModel: true, securityNeeded: securityNeeded);
+            MyNav.PushSync(nextPage, false);
         }
 
         void SelectAllButton_OnClick()
@@ -276,14 +276,14 @@ namespace RepeatsApp.ViewModels.Order
 
         void AddMedsButton_OnClick()
         {
-            MyNav.PushSync(new NextPage(typeof(SearchMedication)), false, disposePage: false, disposeViewModel: false, securityNeeded: true);
+            MyNav.PushSync(new NextPage(typeof(UI.Views.Order.SearchMedication)), false);
         }
 
         void RepeatItem_OnDelete(RepeatsListItem sender)
         {
             // If PerformAction returns false, the delete is not started. When it does start, it is
             // paired with FinishAction only on the success path.
-            if (!PerformAction(nameof(RepeatItem_OnDelete), displayLoading: false)) return;
+            if (!PerformAction(nameof(RepeatItem_OnDelete))) return;
 
             UserDialogs.Instance.ShowLoading();
             selectedItem = sender;

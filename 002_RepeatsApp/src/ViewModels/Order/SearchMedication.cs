@@ -15,7 +15,6 @@ using Acr.UserDialogs;
 using System.Collections.ObjectModel;
 using Plugin.Permissions;
 using Plugin.Permissions.Abstractions;
-using RepeatsApp.ViewModels.Controls.Modals;
 using Button = RepeatsApp.ViewModels.Controls.Button;
 
 namespace RepeatsApp.ViewModels.Order

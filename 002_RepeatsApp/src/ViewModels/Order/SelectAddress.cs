@@ -150,7 +150,7 @@ namespace RepeatsApp.ViewModels.Order
         private void AddressItem_OnEdit(AddressBookItem sender)
         {
             var nextPage = new NextPage(typeof(UI.Views.Order.SelectAddress), isComplete);
-            MyNav.PushSync(new NextPage(typeof(AddAddress), sender.FullAddressItem, nextPage));
+            MyNav.PushSync(new NextPage(typeof(UI.Views.Order.AddAddress), sender.FullAddressItem, nextPage));
         }
 
         private void AddAddress_OnClick()
@@ -234,7 +234,7 @@ namespace RepeatsApp.ViewModels.Order
                     // exemption question and then confirmation.
                     if (repeatsPaid && SharedData.Instance.OTCBasketItems.Count == 0)
                     {
-                        MyNav.PushSync(new NextPage(typeof(ConfirmOrder), string.Empty, string.Empty));
+                        MyNav.PushSync(new NextPage(typeof(UI.Views.Order.ConfirmOrder), string.Empty, string.Empty));
                     }
                     else if (GenericFunctions.DeSerialize<System.Collections.Generic.List<CardInfo>>(Cryptography.AESDecrypt(SharedData.Instance.SessionKey, SharedData.Instance.CurrentUser.MyCards), true).Any(o => SharedFunctions.Instance.ConvertCardDateToRealDate(o.ExpirationMonth, o.ExpirationYear) > DateTime.Now))
                     {
@@ -249,25 +249,25 @@ namespace RepeatsApp.ViewModels.Order
                         }
                         else
                         {
-                            MyNav.PushSync(new NextPage(typeof(SelectPayment)), false, false, false, false);
+                            MyNav.PushSync(new NextPage(typeof(UI.Views.Order.SelectPayment)), false, false, false, false);
                         }
                     }
                     else if (SharedData.Instance.OTCBasketItems.Count > 0)
                     {
                         if (repeatsPaid)
                         {
-                            MyNav.PushSync(new NextPage(typeof(SelectPayment)));
+                            MyNav.PushSync(new NextPage(typeof(UI.Views.Order.SelectPayment)));
                         }
                         else
                         {
-                            MyNav.PushSync(new NextPage(typeof(DoYouPay),
-                                new NextPage(typeof(SelectPayment))));
+                            MyNav.PushSync(new NextPage(typeof(UI.Views.DoYouPay),
+                                new NextPage(typeof(UI.Views.Order.SelectPayment))));
                         }
                     }
                     else
                     {
-                        MyNav.PushSync(new NextPage(typeof(DoYouPay),
-                            new NextPage(typeof(ConfirmOrder), string.Empty, string.Empty)));
+                        MyNav.PushSync(new NextPage(typeof(UI.Views.DoYouPay),
+                            new NextPage(typeof(UI.Views.Order.ConfirmOrder), string.Empty, string.Empty)));
                     }
                 }
             }
@@ -303,7 +303,7 @@ namespace RepeatsApp.ViewModels.Order
                 // After the exemption refresh succeeds, this is the only place on this path where
                 // the loading dialog is hidden.
                 UserDialogs.Instance.HideLoading();
-                MyNav.PushSync(new NextPage(typeof(SelectPayment)), false, false, false, false);
+                MyNav.PushSync(new NextPage(typeof(UI.Views.Order.SelectPayment)), false, false, false, false);
             }
         }
     }

@@ -139,7 +139,7 @@ namespace RepeatsApp.ViewModels.Order
         private void AddCardButton_OnClick()
         {
             // After the add-card page, navigation continues to order confirmation.
-            var orderPayment = new NextPage(typeof(AddPaymentMethod), new NextPage(typeof(UI.Views.Order.ConfirmOrder)));
+            var orderPayment = new NextPage(typeof(UI.Views.AddPaymentMethod), new NextPage(typeof(UI.Views.Order.ConfirmOrder)));
             MyNav.PushSync(orderPayment, false, false, false, false);
         }
 

@@ -1,5 +1,4 @@
 using RepeatsApp.ViewModels.Controls;
-using RepeatsApp.UI.Controls;
 using Button = RepeatsApp.ViewModels.Controls.Button;
 
 namespace RepeatsApp.ViewModels.Popups
@@ -26,7 +25,7 @@ namespace RepeatsApp.ViewModels.Popups
         public event ClickEvent OnAdded;
         public event ClickEvent OnRemoved;
 
-        public RatingBar RatingBar { get; } = new RatingBar()
+        public RatingBar RatingBar { get; } = new RatingBar(null)
         {
             StarSize = 20,
         };

@@ -28,7 +28,7 @@ namespace RepeatsApp.ViewModels.Popups
         /// </summary>
         public new event ClickEvent OnReturn;
 
-        public Share Share { get; } = new Share();
+        public Controls.Share Share { get; } = new Controls.Share();
         public LinkLabel Return { get; } = new LinkLabel("Return to dashboard");
 
         public ICommand OrderTracker { get; }

@@ -79,7 +79,7 @@ namespace RepeatsApp.ViewModels.Registration
    this.nextPage = nextPage;
    // When this page opened from ConfirmRegistration it sends the address back instead, so it only
    // listens for updates in other flows.
-   if(nextPage.PageType != typeof(ConfirmRegistration))
+   if(nextPage.PageType != typeof(UI.Views.Registration.ConfirmRegistration))
    {
     MessagingCenter.Subscribe<Address>(this, "UpdateAddress", delegate (Address address)
     {
@@ -179,7 +179,7 @@ namespace RepeatsApp.ViewModels.Registration
    // entry.
    SharedData.Instance.CurrentUser.MyDetails.AddressList[0] = myAddress;
    SharedData.Instance.CurrentUser.MyDetails.MobileNumber = TelNumber.Text;
-   if(nextPage.PageType == typeof(ConfirmRegistration))
+   if(nextPage.PageType == typeof(UI.Views.Registration.ConfirmRegistration))
    {
     // ConfirmRegistration is already on the stack below, so it is updated by message and this page
     // is popped rather than pushing a new one.
@@ -188,7 +188,7 @@ namespace RepeatsApp.ViewModels.Registration
    }
    else
    {
-    MyNav.PushSync(nextPage, false, PopPrevious: false, ShouldRoot: true);
+    MyNav.PushSync(nextPage, false);
    }
   }
  }

@@ -1,7 +1,5 @@
 using RepeatsApp.Models;
-using RepeatsApp.Statics;
 using RepeatsApp.Tracking;
-using RepeatsApp.UI.Views.Home;
 using RepeatsApp.UI.Views.Login;
 using RepeatsApp.ViewModels.Controls;
 using RepeatsApp.ViewModels.Popups;

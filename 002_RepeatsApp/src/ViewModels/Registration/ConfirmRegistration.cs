@@ -1,14 +1,9 @@
 using Acr.UserDialogs;
-using RepeatsApp.Extensions;
 using RepeatsApp.Globals;
 using RepeatsApp.LocalBusinessLogic;
 using RepeatsApp.Models;
-using RepeatsApp.Services;
-using RepeatsApp.Statics;
 using RepeatsApp.Tracking;
 using RepeatsApp.UI.Views;
-using RepeatsApp.UI.Views.Base;
-using RepeatsApp.ViewModels.Base;
 using RepeatsApp.ViewModels.Controls;
 using RepeatsApp.ViewModels.Popups;
 using RepeatsAppService;
@@ -178,7 +173,7 @@ namespace RepeatsApp.ViewModels.Registration
 
         void AddressDetailsEdit_OnClick ()
         {
-            MyNav.PushSync(new NextPage(typeof(AddressSearch), new object[] { new NextPage(typeof(RepeatsApp.UI.Views.Registration.ConfirmRegistration)) }));
+            MyNav.PushSync(new NextPage(typeof(UI.Views.AddressSearch), new object[] { new NextPage(typeof(RepeatsApp.UI.Views.Registration.ConfirmRegistration)) }));
         }
 
         void PersonalDetailsEdit_OnClick ()
@@ -209,17 +204,17 @@ namespace RepeatsApp.ViewModels.Registration
 
         async void Terms_OnClick ()
         {
-            await Launcher.OpenAsync(new Uri("https://www.brivanor.co.uk/terms.html"));
+            await Xamarin.Essentials.Launcher.OpenAsync(new Uri("https://www.brivanor.co.uk/terms.html"));
         }
 
         async void Privacy_OnClick()
         {
-            await Launcher.OpenAsync(new Uri("https://www.brivanor.co.uk/privacy.html"));
+            await Xamarin.Essentials.Launcher.OpenAsync(new Uri("https://www.brivanor.co.uk/privacy.html"));
         }
 
         async void SummaryCare_OnClick()
         {
-            await Launcher.OpenAsync(new Uri("https://www.brivanor.co.uk/terms.html#summarycarerecord"));
+            await Xamarin.Essentials.Launcher.OpenAsync(new Uri("https://www.brivanor.co.uk/terms.html#summarycarerecord"));
         }
 
         #endregion
@@ -436,7 +431,7 @@ namespace RepeatsApp.ViewModels.Registration
         async void SuccessPopup_OnClose ()
         {
             // Replaces the whole navigation stack so back cannot return to registration.
-            await MyNav.PushNewRootAsync(new Dashboard());
+            await MyNav.PushNewRootAsync(new UI.Views.Dashboard());
         }
 
         #endregion

@@ -306,7 +306,7 @@ namespace RepeatsApp.ViewModels.Registration
         private async void SuccessPopup_OnClose()
         {
             UserDialogs.Instance.ShowLoading();
-            await MyNav.PushNewRootAsync(new Dashboard());
+            await MyNav.PushNewRootAsync(new UI.Views.Dashboard());
         }
 
         private void Prescription_OnClick()
@@ -316,17 +316,17 @@ namespace RepeatsApp.ViewModels.Registration
 
         private async void Privacy_OnClick()
         {
-            await Launcher.TryOpenAsync(new Uri("https://www.repeatschemist.example/privacy.html"));
+            await Xamarin.Essentials.Launcher.TryOpenAsync(new Uri("https://www.repeatschemist.example/privacy.html"));
         }
 
         private async void SummaryCare_OnClick()
         {
-            await Launcher.TryOpenAsync(new Uri("https://www.repeatschemist.example/terms.html#summarycarerecord"));
+            await Xamarin.Essentials.Launcher.TryOpenAsync(new Uri("https://www.repeatschemist.example/terms.html#summarycarerecord"));
         }
 
         private async void Terms_OnClick()
         {
-            await Launcher.TryOpenAsync(new Uri("https://www.repeatschemist.example/terms.html"));
+            await Xamarin.Essentials.Launcher.TryOpenAsync(new Uri("https://www.repeatschemist.example/terms.html"));
         }
 
         private void AddMedsAction()

@@ -11,7 +11,6 @@ using RepeatsApp.Models.Controls;
 using RepeatsApp.Tracking;
 using RepeatsApp.UI.Views;
 using RepeatsApp.UI.Views.Registration;
-using RepeatsApp.UserSession;
 using RepeatsApp.ViewModels.Controls;
 using RepeatsAppService;
 using RepeatsAppService.Models.Data;
@@ -200,7 +199,7 @@ namespace RepeatsApp.ViewModels.Registration
             // ConfirmRegistration means the user is changing details they already entered. Details
             // are then loaded from the shared user, and the result is returned through the
             // "UpdateDetails" message instead of moving forward.
-            if (MyNav.GetCurrentPageType() == typeof(ConfirmRegistration))
+            if (MyNav.GetCurrentPageType() == typeof(UI.Views.Registration.ConfirmRegistration))
             {
                 isEditPage = true;
                 SetTextBoxValues();
@@ -530,7 +529,7 @@ namespace RepeatsApp.ViewModels.Registration
             if (e.Result.Success)
             {
                 UserDialogs.Instance.HideLoading();
-                MyNav.PushSync(new NextPage(typeof(AlreadyRegistered)));
+                MyNav.PushSync(new NextPage(typeof(UI.Views.Registration.AlreadyRegistered)));
                 EmailAddress.ValidationStatus = ValidationState.Invalid;
                 EmailAddress.ValidationMessage = "Email already in use";
                 FinishAction(nameof(CheckEmailInUse));
@@ -566,11 +565,11 @@ namespace RepeatsApp.ViewModels.Registration
             {
                 // The back-navigation chain is built from the end: SurgerySearch, then
                 // AddressSearch, then DeliveryPreferences, then ConfirmRegistration.
-                var confirmRegBackNav = new NextPage(typeof(ConfirmRegistration));
-                var deliveryPrefBackNav = new NextPage(typeof(DeliveryPreferences), confirmRegBackNav);
-                var addressSearchBackNav = new NextPage(typeof(AddressSearch), deliveryPrefBackNav);
+                var confirmRegBackNav = new NextPage(typeof(UI.Views.Registration.ConfirmRegistration));
+                var deliveryPrefBackNav = new NextPage(typeof(UI.Views.DeliveryPreferences), confirmRegBackNav);
+                var addressSearchBackNav = new NextPage(typeof(UI.Views.AddressSearch), deliveryPrefBackNav);
 
-                MyNav.PushSync(new NextPage(typeof(SurgerySearch), addressSearchBackNav));
+                MyNav.PushSync(new NextPage(typeof(UI.Views.SurgerySearch), addressSearchBackNav));
             }
 
             UserDialogs.Instance.HideLoading();

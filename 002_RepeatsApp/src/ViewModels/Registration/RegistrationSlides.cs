@@ -166,7 +166,7 @@ namespace RepeatsApp.ViewModels.Registration
         {
             tracking.TrackEvent(new EventData("registration", "slides-skip"));
 
-            MyNav.PushSync(new NextPage(typeof(Register)));
+            MyNav.PushSync(new NextPage(typeof(UI.Views.Registration.Register)));
         }
 
         #endregion

@@ -180,12 +180,12 @@ namespace RepeatsApp.ViewModels.Registration
             tracking.TrackEvent(new EventData("registration", "slides-skip"));
 
 
-            MyNav.PushSync(new NextPage(typeof(Register)));
+            MyNav.PushSync(new NextPage(typeof(UI.Views.Registration.Register)));
         }
 
         private void RegisterButton_OnClick()
         {
-            MyNav.PushSync(new NextPage(typeof(Register)));
+            MyNav.PushSync(new NextPage(typeof(UI.Views.Registration.Register)));
         }
 
         /// <summary>

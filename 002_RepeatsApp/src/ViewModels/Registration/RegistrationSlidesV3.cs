@@ -170,13 +170,13 @@ namespace RepeatsApp.ViewModels.Registration
 
             tracking.TrackEvent(new EventData("registration", "slides-skip"));
 
-            Tracking.Tracking.InitTracking(new NextPage(typeof(Register)), string.Empty, false);
+            Tracking.Tracking.InitTracking(new NextPage(typeof(UI.Views.Registration.Register)), string.Empty, false);
         }
 
         private void RegisterButton_OnClick()
         {
             // Unlike SkipAction, the register button sends no registration tracking events here.
-            Tracking.Tracking.InitTracking(new NextPage(typeof(Register)), string.Empty, false);
+            Tracking.Tracking.InitTracking(new NextPage(typeof(UI.Views.Registration.Register)), string.Empty, false);
         }
 
         /// <summary>

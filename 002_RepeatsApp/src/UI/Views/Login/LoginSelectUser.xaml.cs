@@ -1,6 +1,5 @@
 using FFImageLoading.Forms;
 using FFImageLoading.Svg.Forms;
-using RepeatsApp.ViewModels.Base;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -7,13 +7,28 @@ using Xamarin.Forms.Xaml;
 
 namespace RepeatsApp.UI.Views.Menu
 {
+#if REPEATS_DUPLICATE_ATTRIBUTES // left out: the attribute is kept once, on AddressBook.xaml.cs (CS0579), and AddressBook.xaml does not exist
     [XamlCompilation(XamlCompilationOptions.Compile)]
     [XamlFilePath("UI\\Views\\Menu\\AddressBook.xaml")]
+#endif
     public partial class AddressBook : DisposablePage
     {
+#if REPEATS_OTHER_VERSION // left out: repeats the ctor of AddressBook.xaml.cs without the view model (CS0111)
         public AddressBook()
         {
             InitializeComponent();
+        }
+#endif
+
+        /// <summary>
+        /// The row template AddressBook.2's InitializeComponent loads: each row is one CreateAddressView.
+        /// </summary>
+        private class AddressTemplateLoader
+        {
+            public object[] parentValues;
+            public object root;
+
+            public object LoadDataTemplate() => CreateAddressView();
         }
 
         /// <summary>
@@ -49,7 +64,7 @@ namespace RepeatsApp.UI.Views.Menu
             nameLabel.SetBinding(Label.TextProperty, "AddressName");
             header.Children.Add(nameLabel);
 
-            var expandButton = new Button
+            var expandButton = new Xamarin.Forms.Button
             {
                 BackgroundColor = Color.Transparent,
                 HorizontalOptions = LayoutOptions.FillAndExpand,
@@ -59,7 +74,7 @@ namespace RepeatsApp.UI.Views.Menu
             // Being added after the name label, it is drawn over it and takes taps there. The edit
             // link and arrow lie outside it and keep their own taps.
             Grid.SetColumnSpan(expandButton, 1);
-            expandButton.SetBinding(Button.CommandProperty, "ExpandClickCommand");
+            expandButton.SetBinding(Xamarin.Forms.Button.CommandProperty, "ExpandClickCommand");
             header.Children.Add(expandButton);
 
             var editLink = new LinkLabel();

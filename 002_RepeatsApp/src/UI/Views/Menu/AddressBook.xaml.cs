@@ -1,9 +1,5 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using RepeatsApp.Helpers;
-using RepeatsApp.Models.Enums.Address;
-using RepeatsApp.Models.Utility;
-using RepeatsApp.Controls.DesignAndAttributes;
 using RepeatsApp.Models;
 
 namespace RepeatsApp.UI.Views.Menu

@@ -1,6 +1,5 @@
 using System.CodeDom.Compiler;
 using Acr.UserDialogs;
-using RepeatsApp.Helpers;
 using RepeatsApp.ViewModels.Menu;
 using SuaveControls.DynamicStackLayout;
 using Xamarin.Forms;

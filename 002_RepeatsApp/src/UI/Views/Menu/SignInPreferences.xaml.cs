@@ -1,4 +1,3 @@
-using RepeatsApp.Services;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,18 +1,19 @@
-using RepeatsApp.UI.Controls.Search;
-using RepeatsApp.UI.Views.LogicalFlow;
-using RepeatsApp.ViewModel.Order;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace RepeatsApp.UI.Views.Order
 {
+#if REPEATS_OTHER_VERSION // left out: another version's attribute and ctor, repeating ConfirmOrder.xaml.cs (CS0579, CS0111); only the row template below is built
     [XamlCompilation(XamlCompilationOptions.Compile)]
+#endif
     public partial class ConfirmOrder : Models.DisposablePage
     {
+#if REPEATS_OTHER_VERSION
         public ConfirmOrder()
         {
             InitializeComponent();
         }
+#endif
 
         private DataTemplate CreateOrderItemTemplate()
         {
@@ -47,6 +48,7 @@ namespace RepeatsApp.UI.Views.Order
             });
         }
 
+#if REPEATS_OTHER_VERSION // left out: repeats FindStaticResource of ConfirmOrder.3 (CS0111)
         /// <summary>
         /// Page resources take precedence over application resources with the same key; a key found
         /// in neither gives null.
@@ -61,5 +63,6 @@ namespace RepeatsApp.UI.Views.Order
                 return value;
             return null;
         }
+#endif
     }
 }

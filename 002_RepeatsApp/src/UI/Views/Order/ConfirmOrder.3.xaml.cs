@@ -6,7 +6,9 @@ using RepeatsApp.Models;
 
 namespace RepeatsApp.UI.Views.Order
 {
+#if REPEATS_DUPLICATE_ATTRIBUTES // left out: the attribute is kept once, on ConfirmOrder.xaml.cs (CS0579)
     [XamlCompilation(XamlCompilationOptions.Compile)]
+#endif
     public partial class ConfirmOrder : DisposablePage
     {
 		/// <summary>

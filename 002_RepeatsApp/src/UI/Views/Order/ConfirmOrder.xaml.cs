@@ -32,6 +32,8 @@ namespace RepeatsApp.UI.Views.Order
         public ConfirmOrder(string threeDSecureNonce = "", string lastFour = "")
         {
             InitializeComponent();
+            BindableLayout.SetItemTemplate(RepeatItemsList, CreateOrderItemTemplate());
+            BindableLayout.SetItemTemplate(OTCItemsList, new DataTemplate(CreateOrderItemView));
 
             MyViewModel = new RepeatsApp.ViewModels.Order.ConfirmOrder(threeDSecureNonce, lastFour);
 
@@ -41,6 +43,8 @@ namespace RepeatsApp.UI.Views.Order
         public ConfirmOrder(CardInfo miniCardInfo)
         {
             InitializeComponent();
+            BindableLayout.SetItemTemplate(RepeatItemsList, CreateOrderItemTemplate());
+            BindableLayout.SetItemTemplate(OTCItemsList, new DataTemplate(CreateOrderItemView));
 
             // This path leaves ActiveThreeDSecureNonce null.
             MyViewModel = new RepeatsApp.ViewModels.Order.ConfirmOrder(miniCardInfo);

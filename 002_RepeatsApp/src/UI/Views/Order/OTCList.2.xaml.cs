@@ -1,8 +1,6 @@
-using RepeatsApp.Globalisation;
 using RepeatsApp.Models;
 using RepeatsApp.UI.Controls;
 using RepeatsApp.UI.Popups;
-using RepeatsApp.UI.ViewModels.Order;
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
@@ -11,7 +9,9 @@ using Xamarin.Forms.Xaml;
 
 namespace RepeatsApp.UI.Views.Order
 {
+#if REPEATS_DUPLICATE_ATTRIBUTES // left out: the attribute is kept once, on OTCList.xaml.cs (CS0579)
     [XamlCompilation(XamlCompilationOptions.Compile)]
+#endif
     public partial class OTCList : DisposablePage
     {
         private CollectionView recommendedCarousel;

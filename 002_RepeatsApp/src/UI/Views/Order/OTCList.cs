@@ -226,5 +226,11 @@ namespace RepeatsApp.UI.Views.Order
                 return grid;
             });
         }
+
+        // The four carousels of OTCList.2 show the same product card.
+        object LoadRecommendedItemTemplate() => LoadDataTemplate().CreateContent();
+        object LoadSeasonalItemTemplate() => LoadDataTemplate().CreateContent();
+        object LoadOfferItemTemplate() => LoadDataTemplate().CreateContent();
+        object LoadHealthItemTemplate() => LoadDataTemplate().CreateContent();
     }
 }

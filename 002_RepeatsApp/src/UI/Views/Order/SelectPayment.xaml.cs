@@ -1,7 +1,4 @@
 using RepeatsApp.Models;
-using RepeatsApp.Models.Request.Checkout;
-using RepeatsApp.UI.Views.Prescription;
-using RepeatsApp.Utils;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
