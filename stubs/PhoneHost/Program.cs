@@ -3,9 +3,9 @@ using System;
 
 namespace PhoneHost
 {
-    static class Program
+    public static class Program
     {
-        static void Main()
+        public static void Main()
         {
             using var phone = new Phone();
             Console.WriteLine(phone.Start());
