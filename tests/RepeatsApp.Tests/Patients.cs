@@ -1,0 +1,59 @@
+// Accounts put on the server stand-in before a test, and a sign-in through the app's own login page.
+using System;
+using System.Collections.ObjectModel;
+using System.Security.Cryptography;
+using RepeatsApp.LocalBusinessLogic;
+using RepeatsAppServer;
+using RepeatsAppService.Models.Data;
+using Xunit;
+
+namespace RepeatsApp.Tests
+{
+    public static class Patients
+    {
+        public const string Password = "Passw0rd!";
+
+        /// <summary>A patient of the surgery given, with one default address and the server's first reminder cycle.</summary>
+        public static Account Add(ServerHost server, string email = "jane@example.com", int surgeryId = 1, bool exempt = false)
+        {
+            var store = server.Store;
+            var salt = RandomNumberGenerator.GetBytes(16);
+            var account = new Account
+            {
+                Salt = salt,
+                PasswordHash = Cryptography.HashPassword(Password, salt),
+                Cycle = store.Seed.ReminderCycles[0],
+                Details = new PatientDetails
+                {
+                    PatientId = store.NextId(), Title = "Ms", Firstname = "Jane", Surname = "Doe", Gender = "Female",
+                    DateOfBirth = new DateTime(1980, 5, 5), Email = email, MobileNumber = "07700900123", IsExempt = exempt,
+                    MySurgery = store.FindSurgery(surgeryId),
+                    AddressList = new ObservableCollection<Address>
+                    {
+                        new Address { AddressId = Guid.NewGuid(), Line1 = "2 Albion Street", City = "Leeds", Postcode = "LS1 4AP", IsDefault = true },
+                    },
+                    DeviceDetails = new ObservableCollection<DeviceInfo>(),
+                    MarketingInfo = new Marketing { DeliveryPreferences = new DeliveryPreferences() },
+                },
+            };
+            lock (store) store.Accounts.Add(account);
+            return account;
+        }
+
+        /// <summary>From the first screen of a new device: Login, email and password, optionally remembered.</summary>
+        public static string SignIn(PhoneSession phone, string email = "jane@example.com", bool remember = false)
+        {
+            phone.Tap("Login");
+            phone.Type("Email", email);
+            phone.Type("Password", Password);
+            if (remember)
+            {
+                phone.Run($"toggle {phone.Find("Remember username")}");
+                phone.Run($"toggle {phone.Find("Remember password")}");
+            }
+            string screen = phone.Tap("Log in");
+            Assert.Contains("=== Dashboard", screen);
+            return screen;
+        }
+    }
+}
