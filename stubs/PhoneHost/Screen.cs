@@ -148,9 +148,12 @@ namespace PhoneHost
             bool Inside(Element e) { for (; e != null; e = e.Parent) if (under.Contains(e)) return true; return false; }
             var labels = lines.Where(l => l.Kind == null && l.Element is Label && Inside(l.Element)).ToList();
             line.Text = labels.Count > 0 ? string.Join(" ", labels.Select(l => l.Text))
-                : under.Select(ImageName).FirstOrDefault(n => n != "");
+                : under.Select(ImageName).FirstOrDefault(n => n != "") ?? string.Join(" ", under.SelectMany(Labels).Select(l => l.Text));
             lines.RemoveAll(labels.Contains);
         }
+
+        // In a list row the labels went into the row's line, so a button over them is named from the views.
+        static IEnumerable<Label> Labels(Element e) => e is Label label ? new[] { label } : ((IElementController)e).LogicalChildren.SelectMany(Labels);
 
         static bool Within(View a, View b) => Grid.GetRow(a) >= Grid.GetRow(b) && Grid.GetColumn(a) >= Grid.GetColumn(b)
             && Grid.GetRow(a) + Grid.GetRowSpan(a) <= Grid.GetRow(b) + Grid.GetRowSpan(b)

@@ -43,6 +43,8 @@ namespace RepeatsAppServer
         BaseResult UpdateDeliveryPreferences(SecurityCredentials sessionDetails, DeliveryPreferences deliveryPrefernces);
         [OperationContract(Action = A + "UpdateContactPreferences", ReplyAction = A + "UpdateContactPreferencesResponse")]
         BaseResult UpdateContactPreferences(SecurityCredentials sessionDetails, PatientDetails personalDetails);
+        [OperationContract(Action = A + "UpdatePersonalDetails", ReplyAction = A + "UpdatePersonalDetailsResponse")]
+        BaseResult UpdatePersonalDetails(SecurityCredentials sessionDetails, PatientDetails personalDetails);
         [OperationContract(Action = A + "UpdateIsExempt", ReplyAction = A + "UpdateIsExemptResponse")]
         RepeatsResult UpdateIsExempt(int patientId, bool isExempt);
         [OperationContract(Action = A + "LookupAddress", ReplyAction = A + "LookupAddressResponse")]
@@ -85,6 +87,8 @@ namespace RepeatsAppServer
         CardResult GetCardDetails(SecurityCredentials sessionDetails);
         [OperationContract(Action = A + "SetDefaultCard", ReplyAction = A + "SetDefaultCardResponse")]
         BaseResult SetDefaultCard(SecurityCredentials sessionDetails, string cardDetails);
+        [OperationContract(Action = A + "DeleteCard", ReplyAction = A + "DeleteCardResponse")]
+        BaseResult DeleteCard(SecurityCredentials sessionDetails, string cardDetails);
         [OperationContract(Action = A + "AddCard", ReplyAction = A + "AddCardResponse")]
         BaseResult AddCard(SecurityCredentials sessionDetails, string cardDetails);
         [OperationContract(Action = A + "AddCardSecure", ReplyAction = A + "AddCardSecureResponse")]

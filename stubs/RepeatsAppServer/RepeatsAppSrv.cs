@@ -271,6 +271,18 @@ namespace RepeatsAppServer
                 return Ok();
             });
 
+        public BaseResult UpdatePersonalDetails(SecurityCredentials sessionDetails, PatientDetails personalDetails) =>
+            Patient(sessionDetails, account =>
+            {
+                var d = account.Details;
+                d.Title = personalDetails.Title;
+                d.Firstname = personalDetails.Firstname;
+                d.Surname = personalDetails.Surname;
+                d.Gender = personalDetails.Gender;
+                d.DateOfBirth = personalDetails.DateOfBirth;
+                return Ok();
+            });
+
         // ---------------------------------------------------------------- addresses
 
         public AddressResult LookupAddress(SecurityCredentials sessionDetails, string postcode, string id) =>
@@ -626,6 +638,9 @@ namespace RepeatsAppServer
                 foreach (var card in account.Cards) card.IsDefault = card.Token == cardDetails;
                 return Ok();
             });
+
+        public BaseResult DeleteCard(SecurityCredentials sessionDetails, string cardDetails) =>
+            Patient(sessionDetails, account => account.Cards.RemoveAll(c => c.Token == cardDetails) > 0 ? Ok() : Fail<BaseResult>("Card not found."));
 
         // ---------------------------------------------------------------- notifications and devices
 

@@ -14,9 +14,10 @@ namespace Xamarin.Essentials
 
     public static class Launcher
     {
-        // Schemes the stand-in phone has an app for (browser, dialer, mail, store, messages, maps).
+        // Schemes the stand-in phone has an app for (browser, dialer, mail, store, messages, maps,
+        // and the social apps the share page links to).
         static readonly HashSet<string> schemes = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
-            { "http", "https", "tel", "mailto", "market", "sms", "geo" };
+            { "http", "https", "tel", "mailto", "market", "sms", "geo", "whatsapp", "fb", "fb-messenger", "twitter" };
 
         public static Task<bool> TryOpenAsync(string uri) => TryOpenAsync(new Uri(uri));
 

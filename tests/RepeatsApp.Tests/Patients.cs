@@ -40,17 +40,15 @@ namespace RepeatsApp.Tests
             return account;
         }
 
-        /// <summary>From the first screen of a new device: Login, email and password, optionally remembered.</summary>
-        public static string SignIn(PhoneSession phone, string email = "jane@example.com", bool remember = false)
+        /// <summary>From the first screen of a new device: Login, email and password, optionally remembered
+        /// (the user, or with <paramref name="remember"/> the user and the password).</summary>
+        public static string SignIn(PhoneSession phone, string email = "jane@example.com", bool remember = false, bool rememberUser = false)
         {
             phone.Tap("Login");
             phone.Type("Email", email);
             phone.Type("Password", Password);
-            if (remember)
-            {
-                phone.Run($"toggle {phone.Find("Remember username")}");
-                phone.Run($"toggle {phone.Find("Remember password")}");
-            }
+            if (remember || rememberUser) phone.Run($"toggle {phone.Find("Remember username")}");
+            if (remember) phone.Run($"toggle {phone.Find("Remember password")}");
             string screen = phone.Tap("Log in");
             Assert.Contains("=== Dashboard", screen);
             return screen;

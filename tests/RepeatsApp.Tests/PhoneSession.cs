@@ -22,10 +22,13 @@ namespace RepeatsApp.Tests
         readonly StringBuilder output = new StringBuilder();
         Process process;
         bool exited;
+        readonly string serviceUrl;
 
-        public PhoneSession(ServerHost server = null)
+        /// <param name="serviceUrl">where the app looks for the service, if not at the server (e.g. a closed port)</param>
+        public PhoneSession(ServerHost server = null, string serviceUrl = null)
         {
             Server = server ?? ServerHost.Start("http://127.0.0.1:0");
+            this.serviceUrl = serviceUrl;
         }
 
         /// <summary>Starts the app on the phone; a card is what the payer will enter in the payment drop-in.</summary>
@@ -35,7 +38,7 @@ namespace RepeatsApp.Tests
             var info = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
             info.ArgumentList.Add(runner);
             if (card != null) { info.ArgumentList.Add("--card"); info.ArgumentList.Add(card); }
-            info.Environment["REPEATS_SERVICE_URL"] = Server.EndpointUrl;
+            info.Environment["REPEATS_SERVICE_URL"] = serviceUrl ?? Server.EndpointUrl;
             info.Environment["REPEATS_DATA_DIR"] = DataDir;
             exited = false;
             process = Process.Start(info);

@@ -1,3 +1,6 @@
+using System.Net;
+using System.Net.Sockets;
+using RepeatsAppServer;
 using Xunit;
 
 namespace RepeatsApp.Tests
@@ -10,6 +13,50 @@ namespace RepeatsApp.Tests
         {
             using var phone = new PhoneSession();
             Assert.Contains("=== RegistrationSlidesV3", phone.Start());
+        }
+
+        [Fact]
+        public void RememberedAutoLoginUserLandsOnTheDashboard()
+        {
+            using var phone = new PhoneSession();
+            Patients.Add(phone.Server);
+            phone.Start();
+            Patients.SignIn(phone, remember: true);
+            string screen = phone.Restart();
+            Assert.Contains("=== Dashboard", screen);
+            Assert.Contains("Jane", screen);
+        }
+
+        [Fact]
+        public void NoConnectionWaitsForTheNetworkThenGoesOn()
+        {
+            using var phone = new PhoneSession();
+            phone.Start();
+            Assert.Contains("=== NoConnection", phone.Run("network off"));
+            Assert.Contains("=== RegistrationSlidesV3", phone.Run("network on"));
+        }
+
+        [Fact]
+        public void ServiceDownShowsCantReachAndRetryGoesOnOnceItAnswers()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            using var phone = new PhoneSession(serviceUrl: url + ServerHost.ServicePath);
+            Assert.Contains("=== CantReachService", phone.Start());
+            Assert.Contains("=== CantReachService", phone.Tap("Retry"));
+            using var server = ServerHost.Start(url);
+            Assert.Contains("=== RegistrationSlidesV3", phone.Tap("Retry"));
+        }
+
+        [Fact]
+        public void VersionBelowTheMinimumShowsTheUpdatePage()
+        {
+            using var phone = new PhoneSession();
+            phone.Server.Store.Seed.MinVersion.ForEach(v => v.VersionNo = "99.0.0");
+            Assert.Contains("=== UpdateScreen", phone.Start());
+            Assert.Contains("OPEN market://details", phone.Tap("Update Now"));
         }
     }
 }

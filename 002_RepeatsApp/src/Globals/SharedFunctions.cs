@@ -491,6 +491,10 @@ namespace RepeatsApp.Globals
 
             UserDialogs.Instance.HideLoading();
 
+            // Worked out before AddPaymentMethod is removed (the removal may take effect at once),
+            // so this is the page below it.
+            var currentPageCount = MyNav.Instance.Navigation.NavigationStack.Count - 2;
+
             MyNav.RemovePage(typeof(AddPaymentMethod));
 
             if (nextPage == null)
@@ -499,10 +503,6 @@ namespace RepeatsApp.Globals
 
                 return;
             }
-
-            // Worked out after AddPaymentMethod is removed, so this is the page below the current
-            // top.
-            var currentPageCount = MyNav.Instance.Navigation.NavigationStack.Count - 2;
 
             try
             {
@@ -554,8 +554,8 @@ namespace RepeatsApp.Globals
             {
                 IsConnected?.Invoke();
 
-                var noConnCurrentPage = MyNav.Instance.Navigation.ModalStack.Where(b => b.GetType().Equals(typeof(UI.Views.NoConnection))).Any();
-                var noServiceCurrentPage = MyNav.Instance.Navigation.ModalStack.Where(b => b.GetType().Equals(typeof(UI.Views.CantReachService))).Any();
+                var noConnCurrentPage = MyNav.Instance.Navigation.NavigationStack.Where(b => b.GetType().Equals(typeof(UI.Views.NoConnection))).Any();
+                var noServiceCurrentPage = MyNav.Instance.Navigation.NavigationStack.Where(b => b.GetType().Equals(typeof(UI.Views.CantReachService))).Any();
 
                 if (noConnCurrentPage)
                 {

@@ -253,12 +253,14 @@ namespace RepeatsApp.ViewModels.Login
             SharedData.Instance.CurrentUserCredentials = LoginCredentials;
             SharedData.Instance.SessionKey = e.Result.SecurityDetails.Encrypt;
             SharedData.Instance.SessionId = e.Result.SecurityDetails.Session;
+            // signed in again, so the next session error is acted on
+            SharedFunctions.Instance.IsLoggedOut = false;
 
-            // if we are displaying this page in a modal list, we need to pop to root
-            // otherwise we push the next page in a new navigation stack
+            // with no next page (a session error pushes this page without one, non-modally) this page
+            // is popped off whichever stack holds it; otherwise the next page replaces it
             if (MyNav.IsModalVisible || nextPage == null)
             {
-                MyNav.PopSync(true);
+                MyNav.PopSync(MyNav.IsModalVisible);
             }
             else
             {

@@ -207,7 +207,7 @@ namespace RepeatsApp.UI.Views.Order
         {
             var arrow = new Path
             {
-                Fill = GetStaticResource<Brush>("Green"),
+                Fill = GetStaticResource<Color>("Green"),
                 Aspect = Stretch.Uniform,
                 Data = (Geometry)new PathGeometryConverter().ConvertFromInvariantString("M-50-50 50 50H-50z"),
                 HorizontalOptions = LayoutOptions.End,
