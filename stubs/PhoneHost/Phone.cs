@@ -62,6 +62,7 @@ namespace PhoneHost
             // Forms' own platform hooks: Page.DisplayAlert and Page.IsBusy (the Acr.UserDialogs stand-in uses them too).
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (_, args) => { lock (dialogs) dialogs.Add(args); });
             MessagingCenter.Subscribe<Page, bool>(this, Page.BusySetSignalName, (_, on) => busy = on);
+            Plugin.StoreReview.CrossStoreReview.ReviewRequested += _ => Print("STORE REVIEW requested");
             main.Start();
             return Do(() =>
             {
@@ -128,7 +129,8 @@ namespace PhoneHost
 
         void Back()
         {
-            if (App.MainPage is FlyoutPage f && f.IsPresented && App.NavigationProxy.ModalStack.Count == 0)
+            if (dateDialog != null) dateDialog = null; // the date dialog takes the back key first
+            else if (App.MainPage is FlyoutPage f && f.IsPresented && App.NavigationProxy.ModalStack.Count == 0)
                 f.IsPresented = false; // the drawer takes the back key first
             else if (!(Root()?.SendBackButtonPressed() ?? false))
                 Print("(back on the first page: Android would close the app)");
@@ -291,7 +293,8 @@ namespace PhoneHost
             foreach (var modal in App.NavigationProxy.ModalStack) Visit(modal);
             shownKids = seen;
             var now = TopPage();
-            if (now != shownTop) { shownTop = now; Print("--> " + Name(now)); }
+            if (now != null) HookDates(now);
+            if (now != shownTop) { shownTop = now; dateDialog = null; Print("--> " + Name(now)); }
         }
 
         // Navigation changes raise these synchronously, so pages appear before the app's awaits resume, as on a phone.

@@ -34,6 +34,7 @@ namespace PhoneHost
             var page = TopPage();
             var text = new StringBuilder($"=== {Name(page)} ===\n");
             if (page != null) Walk(page, null);
+            if (dateDialog != null) Add("date", $"(date dialog) {dateDialog.Date:yyyy-MM-dd}", dateDialog);
             foreach (var line in lines)
             {
                 if (line.Kind == null) text.AppendLine(line.Text);
@@ -236,11 +237,25 @@ namespace PhoneHost
                     else Edit(picker, () => picker.SelectedIndex = index);
                     break;
                 case ("date", DatePicker date):
-                    if (DateTime.TryParse(value, out var day)) Edit(date, () => date.Date = day);
+                    if (DateTime.TryParse(value, out var day)) { Edit(date, () => date.Date = day); dateDialog = null; }
                     else Print("Write the date as yyyy-mm-dd.");
                     break;
                 default: Print($"Can't {verb} [{n}] ({line.Kind})."); break;
             }
+        }
+
+        // The date picker's renderer opens its date dialog when the app focuses it, even a picker drawn hidden;
+        // the dialog is an item on the screen until a date is set on it (date N) or back closes it.
+        DatePicker dateDialog;
+
+        void HookDates(Element element)
+        {
+            if (element is DatePicker date && !hooked.TryGetValue(date, out _))
+            {
+                hooked.Add(date, null);
+                date.FocusChangeRequested += (s, e) => { if (e.Focus) { dateDialog = date; e.Result = true; } };
+            }
+            foreach (var child in ((IElementController)element).LogicalChildren) HookDates(child);
         }
 
         // The user focuses the field, changes it and moves on, so Focused and Unfocused fire around the change.

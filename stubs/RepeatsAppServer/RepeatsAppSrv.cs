@@ -205,7 +205,7 @@ namespace RepeatsAppServer
                     return Fail<BaseResult>("An account already exists for this email address and date of birth.");
 
                 var details = Store.Clone(patientDetails);
-                var account = new Account { Details = details, Cycle = db.Seed.ReminderCycles.FirstOrDefault() };
+                var account = new Account { Details = details }; // no re-order frequency until the patient picks one
                 SetPassword(account, details.Password);
                 details.Password = null;
                 details.Email = details.Email.Trim().ToLowerInvariant();
@@ -359,10 +359,12 @@ namespace RepeatsAppServer
             Run(sessionDetails, false, _ =>
             {
                 var query = Store.Squash(postcode);
-                // A full postcode is searched by its district (outward code); other text by name too.
+                // A full postcode is searched by its district (outward code); other text by name, street or town too.
                 var district = query.Length >= 5 ? query.Substring(0, query.Length - 3) : query;
+                var text = postcode.Trim().ToUpperInvariant();
                 var found = db.Seed.Surgeries.Where(b => query.Length > 0 &&
-                    (Store.Squash(b.Address?.Postcode).StartsWith(district) || b.Name.ToUpperInvariant().Contains(postcode.Trim().ToUpperInvariant())));
+                    (Store.Squash(b.Address?.Postcode).StartsWith(district) || b.Name.ToUpperInvariant().Contains(text)
+                     || $"{b.Address?.Line1} {b.Address?.City}".ToUpperInvariant().Contains(text)));
                 return Ok(new SurgerysResult { Result = new ObservableCollection<Surgery>(found) });
             });
 
@@ -732,6 +734,6 @@ namespace RepeatsAppServer
             });
 
         public PatientReminderCycleResult GetPatientReminderCycle(SecurityCredentials sessionDetails) =>
-            Patient(sessionDetails, account => Ok(new PatientReminderCycleResult { ReminderCycle = account.Cycle }));
+            Patient(sessionDetails, account => Ok(new PatientReminderCycleResult { ReminderCycle = account.Cycle ?? new ReminderCycleOption() }));
     }
 }

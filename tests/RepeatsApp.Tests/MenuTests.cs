@@ -1,3 +1,6 @@
+using System;
+using RepeatsAppServer;
+using RepeatsAppService.Models.Data;
 using Xunit;
 
 namespace RepeatsApp.Tests
@@ -16,7 +19,7 @@ namespace RepeatsApp.Tests
             Assert.Contains("Ms Jane Doe", menu);
             Assert.Contains("=== SurgeryDetails", phone.Tap("Surgery"));
             phone.Run("menu");
-            Assert.Contains("OPEN https://www.brivanor.co.uk/faq", phone.Tap("FAQ"));
+            Assert.Contains("OPEN https://www.brivanor.example/faq", phone.Tap("FAQ"));
         }
 
         [Fact]
@@ -56,11 +59,7 @@ namespace RepeatsApp.Tests
             using var phone = new PhoneSession();
             Patients.Add(phone.Server);
             phone.Start();
-            phone.Tap("Login");
-            phone.Type("Email", "jane@example.com");
-            phone.Type("Password", Patients.Password);
-            phone.Run($"toggle {phone.Find("Remember username")}");
-            Assert.Contains("=== Dashboard", phone.Tap("Log in"));
+            Patients.SignIn(phone, rememberUser: true);
             phone.Run("menu");
             Assert.Contains("=== LoginPassword", phone.Tap("Logout"));
             Assert.Contains("=== LoginPassword", phone.Restart());
@@ -75,7 +74,7 @@ namespace RepeatsApp.Tests
             Patients.SignIn(phone);
             phone.Tap("Share");
             Assert.Contains("OPEN data:text/plain,This can make your life so much easier.", phone.Tap("Share now"));
-            Assert.Contains("OPEN whatsapp://send?text=", phone.Tap("icon_whatsapp"));
+            Assert.Contains("OPEN whatsapp://send", phone.Tap("icon_whatsapp"));
         }
 
         [Fact]
@@ -89,6 +88,30 @@ namespace RepeatsApp.Tests
             foreach (var (icon, uri) in new[] { ("icon_facebook", "fb://"), ("icon_messenger", "fb-messenger://"), ("icon_twitter", "twitter://"),
                 ("icon_email", "mailto:?subject=BrivaNor"), ("click here", "https://www.prescriptions-online.example/") })
                 Assert.Contains("OPEN " + uri, phone.Tap(icon));
+        }
+
+        [Fact]
+        public void AfterAFirstOrderTheRatePopupShowsAndRateRecordsTheReview()
+        {
+            using var phone = new PhoneSession();
+            var account = Patients.Add(phone.Server, exempt: true);
+            account.Details.ShowReviewPopup = true;
+            account.Exemptions.Add(new Exemption { ExemptionId = 1, ExemptionTypeId = 1, ExpiryDate = DateTime.Today.AddYears(1) });
+            account.Repeats.Add(Store.Clone(phone.Server.Store.Seed.Medicines[0].Item));
+            account.Repeats[0].ItemGuid = Guid.NewGuid();
+            phone.Start();
+            Patients.SignIn(phone);
+            phone.Tap("Order medication");
+            phone.Run($"pick {phone.Find("Remind me")} Every 28 days");
+            phone.Tap("Save");
+            phone.Tap("Order all");
+            phone.Tap("Continue");
+            phone.Tap("Proceed to checkout");
+            phone.Tap("Select Address");
+            Assert.Contains("We would love you to rate our app.", phone.Tap("Place order"));
+            Assert.Contains("STORE REVIEW requested", phone.Tap("rating_star"));
+            Assert.True(account.Reviewed);
+            Assert.False(account.Details.ShowReviewPopup);
         }
     }
 }

@@ -53,5 +53,24 @@ namespace RepeatsApp.Tests
             Assert.Contains("=== Dashboard", screen);
             return screen;
         }
+
+        /// <summary>The seed's first medicine on the patient's repeat list, with a due date set (no due-date popup).</summary>
+        public static void AddRepeat(ServerHost server, Account account)
+        {
+            var medicine = server.Store.Seed.Medicines[0].Item;
+            account.Details.PrescriptionDueDate = DateTime.Today.AddDays(10);
+            lock (server.Store) account.Repeats.Add(new RepeatItem { ItemGuid = Guid.NewGuid(), ItemId = medicine.ItemId, DmdCode = medicine.DmdCode,
+                Description = medicine.Description, Dosage = medicine.Dosage, ItemCost = medicine.ItemCost });
+        }
+
+        /// <summary>From the Dashboard: every repeat in the basket, past the shop, to the default address; returns the next screen.</summary>
+        public static string Checkout(PhoneSession phone)
+        {
+            phone.Tap("Order medication");
+            phone.Tap("Order all");
+            phone.Tap("Continue");
+            phone.Tap("Proceed to checkout");
+            return phone.Tap("Select Address");
+        }
     }
 }

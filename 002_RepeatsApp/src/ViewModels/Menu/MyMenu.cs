@@ -36,14 +36,14 @@ namespace RepeatsApp.ViewModels.Menu
             News = Item("News and services", MenuButtonCommands.News, itemCommand, null, typeof(UI.Views.Menu.NewsAndServicesPreferences));
 
             Help = Link("Help", nameof(Help), itemCommand, "https://www.brivanor.example/help-and-support");
-            HealthandBeauty = Link("Health and beauty", nameof(HealthandBeauty), itemCommand, "https://www.brivanor.co.uk/health-and-beauty");
-            OnlineDoctor = Link("Online doctor", nameof(OnlineDoctor), itemCommand, "https://www.brivanor.co.uk/online-doctor");
-            WhatIsEPS = Link("What is EPS?", nameof(WhatIsEPS), itemCommand, "https://www.brivanor.co.uk/what-is-eps");
-            FAQ = Link("FAQ", nameof(FAQ), itemCommand, "https://www.brivanor.co.uk/faq");
+            HealthandBeauty = Link("Health and beauty", nameof(HealthandBeauty), itemCommand, "https://www.brivanor.example/health-and-beauty");
+            OnlineDoctor = Link("Online doctor", nameof(OnlineDoctor), itemCommand, "https://www.brivanor.example/online-doctor");
+            WhatIsEPS = Link("What is EPS?", nameof(WhatIsEPS), itemCommand, "https://www.brivanor.example/what-is-eps");
+            FAQ = Link("FAQ", nameof(FAQ), itemCommand, "https://www.brivanor.example/faq");
             TermsAndConditions = Link("Terms and conditions", nameof(TermsAndConditions), itemCommand, "https://www.brivanor.co.uk/terms.html");
             PrivacyPolicy = Link("Privacy policy", nameof(PrivacyPolicy), itemCommand, "https://www.brivanor.co.uk/privacy.html");
             Savers = Link("NHS savings", nameof(Savers), itemCommand, "https://www.prescriptions-online.example/mythbusters/nhs-savings-information");
-            AboutUs = Link("About us", nameof(AboutUs), itemCommand, "https://www.brivanor.co.uk/about-us");
+            AboutUs = Link("About us", nameof(AboutUs), itemCommand, "https://www.brivanor.example/about-us");
 
             Logout = Item("Logout", MenuButtonCommands.Logout, itemCommand, null, null);
         }

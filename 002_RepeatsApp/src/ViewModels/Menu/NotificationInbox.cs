@@ -148,6 +148,8 @@ namespace RepeatsApp.ViewModels.Menu
         void NewNotification_OnClick(Notification sender)
         {
             NextPage nextPage = global::RepeatsApp.Globals.PushNotifications.GetPage(sender.Page);
+            // GetPage gives no page for some names; as for a tapped push, nothing opens.
+            if (nextPage == null) return;
             // Surgeries with the CCG restriction are sent to the restricted page instead of the
             // repeats list, whichever notification opened it.
             if (nextPage.PageType == typeof(RepeatsList) && SharedData.Instance.CurrentUser.MyDetails.MySurgery.CCGRestricted)

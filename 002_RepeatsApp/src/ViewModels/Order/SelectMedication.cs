@@ -59,7 +59,7 @@ namespace RepeatsApp.ViewModels.Order
 
         private void AddMedication()
         {
-            if (PerformAction("AddMedication") == false) return;
+            if (PerformAction("AddMedication", true) == false) return;
             UserDialogs.Instance.ShowLoading();
             try
             {
@@ -99,7 +99,7 @@ namespace RepeatsApp.ViewModels.Order
 
         private void GetMedicationList()
         {
-            if (PerformAction("GetMedicationList") == false) return;
+            if (PerformAction("GetMedicationList", true) == false) return;
             try
             {
                 serviceClient.GetRepeatsListCompleted += ServiceClient_GetRepeatsListCompleted;

@@ -173,12 +173,12 @@ namespace RepeatsApp.ViewModels.Registration
 
         void AddressDetailsEdit_OnClick ()
         {
-            MyNav.PushSync(new NextPage(typeof(UI.Views.AddressSearch), new object[] { new NextPage(typeof(RepeatsApp.UI.Views.Registration.ConfirmRegistration)) }));
+            MyNav.PushSync(new NextPage(typeof(UI.Views.AddressSearch), new object[] { new NextPage(typeof(RepeatsApp.UI.Views.Registration.ConfirmRegistration)) }), true);
         }
 
         void PersonalDetailsEdit_OnClick ()
         {
-            MyNav.PushSync(new NextPage(typeof(RepeatsApp.UI.Views.Registration.Register)));
+            MyNav.PushSync(new NextPage(typeof(RepeatsApp.UI.Views.Registration.Register)), true);
         }
 
         void Submit_OnClick ()
