@@ -80,7 +80,7 @@ public static OneSignalSDK.Xamarin.Core.Notification HandleNotificationReceived(
 
             // If the opened notification is the one already stored on arrival, it is kept under
             // its id. A different one gets a new id and is stored as seen.
-            if (OpenedNotification != null && OpenedNotification != result.notification)
+            if (OpenedNotification != result.notification)
             {
                 OpenedNotification = result.notification;
                 CurrentPushNotificationId = Guid.NewGuid();

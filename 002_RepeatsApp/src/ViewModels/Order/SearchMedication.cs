@@ -336,6 +336,7 @@ namespace RepeatsApp.ViewModels.Order
                     // navigation stack.
                     SearchMeds(result.Text, true);
                     MyNav.RemovePage(typeof(ZXingScannerPage));
+                    FinishAction("ScanPage_OnScanResult");
                 }
             });
         }

@@ -146,7 +146,7 @@ namespace RepeatsApp.ViewModels.Order
             var oldPage = (UI.Views.Order.RepeatsList)MyNav.Instance.Navigation.NavigationStack.Where(b => b.GetType().Equals(typeof(UI.Views.Order.RepeatsList))).FirstOrDefault();
             // The existing list page's IsComplete is passed to the new one so its state carries
             // over.
-            MyNav.ReplacePages(new Models.NextPage(typeof(UI.Views.Order.RepeatsList), ((RepeatsList)oldPage.MyViewModel).IsComplete ), viewsToRemove);
+            MyNav.ReplacePages(new Models.NextPage(typeof(UI.Views.Order.RepeatsList), ((RepeatsList)oldPage.MyViewModel).IsComplete ), viewsToRemove, replace: true);
 
             FinishAction("GetMedicationList");
         }
