@@ -135,7 +135,7 @@ namespace RepeatsAppServer
                 db.RefreshExemptions(account);
                 return Store.Clone(Ok(new UserDetailsResult
                 {
-                    Alerts = new ObservableCollection<Alert>(),
+                    Alerts = new ObservableCollection<Alert>(db.Seed.Alerts ?? new List<Alert>()),
                     SecurityDetails = new SecurityCredentials { Encrypt = session.Key, Session = session.Id },
                     MyDetails = account.Details,
                     MyRepeatItems = new ObservableCollection<RepeatItem>(account.Repeats),
@@ -212,6 +212,7 @@ namespace RepeatsAppServer
                 details.PatientId = db.NextId();
                 details.HasPin = false;
                 details.ShowReviewPopup = true;
+                details.PreferredContactType ??= "email"; // registration asks for none; contact preferences read it
                 details.MySurgery = details.MySurgery == null ? null : db.FindSurgery(details.MySurgery.SurgeryId) ?? details.MySurgery;
                 details.AddressList ??= new ObservableCollection<Address>();
                 foreach (var address in details.AddressList.Where(a => a.AddressId == Guid.Empty)) address.AddressId = Guid.NewGuid();

@@ -21,6 +21,7 @@ namespace RepeatsAppServer
     {
         public bool CrossSellEnabled { get; set; }
         public List<string> XSellCarousels { get; set; }
+        public List<Alert> Alerts { get; set; }
         public List<DataVersion> MinVersion { get; set; }
         public List<DataVersion> LatestVersion { get; set; }
         public List<Surgery> Surgeries { get; set; }

@@ -52,7 +52,8 @@ namespace RepeatsApp.Tests
             var account = Patients.Add(phone.Server);
             phone.Start();
             Patients.SignIn(phone, rememberUser: true);
-            Assert.Contains("=== OrderHistory", phone.Run($"push open title=Sent body=Posted patientId={account.Details.PatientId} page=order-history"));
+            Assert.Contains("=== OrderHistory", phone.Run($"push open title=Sent body=Posted patientId={account.Details.PatientId} page=order-history id=42"));
+            Assert.Contains(42, phone.Server.Store.ReceivedPushes);
             phone.Run("back");
             Assert.Contains("Sent Posted SEEN", phone.Tap("Messages"));
         }

@@ -63,6 +63,24 @@ namespace RepeatsApp.Tests
                 Description = medicine.Description, Dosage = medicine.Dosage, ItemCost = medicine.ItemCost });
         }
 
+        /// <summary>The seed medicines with these ids as repeats (due date set), and for an exempt patient a live exemption (a prepayment certificate).</summary>
+        public static Account AddRepeats(ServerHost server, Account account, params int[] itemIds)
+        {
+            lock (server.Store)
+            {
+                foreach (var id in itemIds)
+                {
+                    var item = Store.Clone(server.Store.Seed.Medicines.Find(m => m.Item.ItemId == id).Item);
+                    item.ItemGuid = Guid.NewGuid();
+                    account.Repeats.Add(item);
+                }
+                account.Details.PrescriptionDueDate = DateTime.Today.AddDays(10);
+                if (account.Details.IsExempt)
+                    account.Exemptions.Add(new Exemption { ExemptionId = server.Store.NextId(), ExemptionTypeId = 5, ExemptionStatusId = 1, ExpiryDate = DateTime.Today.AddYears(1) });
+            }
+            return account;
+        }
+
         /// <summary>From the Dashboard: every repeat in the basket, past the shop, to the default address; returns the next screen.</summary>
         public static string Checkout(PhoneSession phone)
         {

@@ -194,13 +194,13 @@ namespace RepeatsApp.ViewModels
                 return;
             }
 
-            // Codes 10002 and 10003 are treated as an expired session: a temp session is created
-            // and the user is asked to retry.
+            // Codes 10002 and 10003 are treated as an expired session: the user is asked to retry
+            // and a temp session is created (after the error releases the action, which would block it).
             if (e.Result.MessageCode == 10003 || e.Result.MessageCode == 10002)
             {
-                CreateTempSession(false);
                 TriggerError("Address Lookup Service Error", "Session expired, please try again.", "-1",
                     nameof(SearchAddresses));
+                CreateTempSession(false);
                 return;
             }
 

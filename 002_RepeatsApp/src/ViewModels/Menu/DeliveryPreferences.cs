@@ -304,15 +304,15 @@ namespace RepeatsApp.ViewModels.Menu
             }
 
             UserDialogs.Instance.HideLoading();
-            // After a successful save this page is replaced by the next page, so going back does
-            // not return to the form.
+            // After a successful save this page is replaced by a new next page (the one below was
+            // disposed), so going back does not return to the form.
             var nextPages =
                 new List<Type>
                 {
                     typeof(UI.Views.Menu.DeliveryPreferences),                    
                 };
 
-            MyNav.ReplacePages(nextPage, nextPages);
+            MyNav.ReplacePages(nextPage, nextPages, false, true);
             FinishAction(nameof(Save_OnClick));
         }
 

@@ -147,7 +147,8 @@ namespace RepeatsApp.ViewModels.Menu
 
         void NewNotification_OnClick(Notification sender)
         {
-            NextPage nextPage = global::RepeatsApp.Globals.PushNotifications.GetPage(sender.Page);
+            // A push sent without a page is stored without one: GetPage falls back as for an unknown name.
+            NextPage nextPage = global::RepeatsApp.Globals.PushNotifications.GetPage(sender.Page ?? string.Empty);
             // GetPage gives no page for some names; as for a tapped push, nothing opens.
             if (nextPage == null) return;
             // Surgeries with the CCG restriction are sent to the restricted page instead of the

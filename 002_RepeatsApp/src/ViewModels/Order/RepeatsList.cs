@@ -259,7 +259,7 @@ namespace RepeatsApp.ViewModels.Order
             }
 
             tracking.TrackEvent(new EventData("order", "start"));
-            MyNav.PushSync(nextPage, false);
+            MyNav.PushSync(nextPage, false, replace: true);
         }
 
         void SelectAllButton_OnClick()
