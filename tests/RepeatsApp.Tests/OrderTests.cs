@@ -49,6 +49,7 @@ namespace RepeatsApp.Tests
             phone.Run("scan 5000123400042");
             phone.Run("back"); // the scan done, a search by name
             phone.Type("Search", "amlo");
+            phone.Run("show"); // the look-up waits for typing to pause (a timer the phone does not see)
             phone.Tap("button: Amlodipine 10mg");
             Assert.Contains("--> RepeatsList", phone.Tap("Amlodipine 10mg"));
             phone.Tap("Add new medication");

@@ -125,9 +125,9 @@ namespace RepeatsApp.ViewModels.Menu
             {
                 case ScreenTypes.NewPin:
                     // Cleared before pushing, so the pad is empty when the user navigates back to
-                    // this screen.
+                    // this screen. The confirm screen is the same page type, so multiples are allowed.
                     LoginCredentials.PinData = string.Empty;
-                    MyNav.PushSync(new NextPage(typeof(UI.Views.Menu.CreatePin), ScreenTypes.ConfirmPin, currentPin));
+                    MyNav.PushSync(new NextPage(typeof(UI.Views.Menu.CreatePin), ScreenTypes.ConfirmPin, currentPin), true);
                     break;
                 case ScreenTypes.ConfirmPin:
                     UpdatePin();
