@@ -598,6 +598,7 @@ namespace RepeatsAppServer
             {
                 if (string.IsNullOrWhiteSpace(nonce)) return Fail<BaseResult>("No payment method was given.");
                 var card = CardFromNonce(nonce);
+                if (card == null) return Fail<BaseResult>("Invalid payment method.");
                 account.Cards.RemoveAll(c => c.Nonce == nonce);
                 card.IsDefault = account.Cards.Count == 0;
                 account.Cards.Add(card);
@@ -605,16 +606,17 @@ namespace RepeatsAppServer
             });
 
         /// <summary>
-        /// The card a nonce stands for: its last four digits, expiry (MM/YY or MM/YYYY) and brand
-        /// when the nonce carries them, otherwise a placeholder derived from the nonce.
+        /// The card a nonce stands for: its last four digits, expiry (MM/YY or MM/YYYY) and brand,
+        /// which the payment stand-in's nonce carries; null for a nonce that stands for no card.
         /// </summary>
         private static CardInfo CardFromNonce(string nonce)
         {
             var digits = Regex.Matches(nonce, @"(?<![\d/])\d{4}(?![\d/])");
-            var lastFour = digits.Count > 0 ? digits[digits.Count - 1].Value : (BitConverter.ToUInt32(System.Security.Cryptography.SHA256.HashData(Encoding.UTF8.GetBytes(nonce))) % 10000).ToString("0000");
             var expiry = Regex.Match(nonce, @"(?<!\d)(0[1-9]|1[0-2])/(\d{4}|\d{2})(?!\d)");
-            var month = expiry.Success ? expiry.Groups[1].Value : "12";
-            var year = expiry.Success ? (expiry.Groups[2].Value.Length == 2 ? "20" + expiry.Groups[2].Value : expiry.Groups[2].Value) : (DateTime.Today.Year + 3).ToString();
+            if (digits.Count == 0 || !expiry.Success) return null;
+            var lastFour = digits[digits.Count - 1].Value;
+            var month = expiry.Groups[1].Value;
+            var year = expiry.Groups[2].Value.Length == 2 ? "20" + expiry.Groups[2].Value : expiry.Groups[2].Value;
             var brand = new[] { "Visa", "Mastercard", "American Express", "Maestro" }
                 .FirstOrDefault(b => nonce.Replace("-", " ").Contains(b.Split(' ')[0], StringComparison.OrdinalIgnoreCase)) ?? "Card";
             return new CardInfo

@@ -53,9 +53,11 @@ namespace RepeatsApp.ViewModels
             MyNav.HasMenu = false;
             MyNav.NavTracking = tracking;
             AddCardButton.OnClick += AddCard_OnClick;
-            // Registers the drop-in implementation so the DependencyService.Get calls below can
-            // resolve it.
-            //DependencyService.Register<IBraintreeDropin>(); // left out: it registers the interface itself, which Get cannot create; Get finds the platform's [assembly: Dependency] class
+            // The DependencyService.Get calls below find the platform's [assembly: Dependency] drop-in
+            // on their own; registering the interface itself would make Get try to create it.
+#if REPEATS_NEVER_DEFINED
+            DependencyService.Register<IBraintreeDropin>();
+#endif
             tracking.TrackView();
         }
 

@@ -308,7 +308,7 @@ namespace RepeatsApp.ViewModels.Menu
             var user = StoredData.Instance.FindUser(remoteCredentials.Email, remoteCredentials.DateOfBirth);
             if (user != null)
             {
-                // Only Auto and LocalPassword users get their credentials replaced. Other login
+                // Only Auto and Password users get their credentials replaced. Other login
                 // types leave CurrentUserCredentials unchanged.
                 if ((user.LoginType == Models.LoginTypes.Auto || user.LoginType == Models.LoginTypes.Password))
                 {
