@@ -158,7 +158,7 @@ namespace RepeatsApp.ViewModels.Order
             // otherwise the selected reason is stored.
             SharedData.Instance.NewOrder.EarlyOrderReason = EarlyOrderText.IsVisible ? EarlyOrderText.Text : EarlyOrderReason.Text;
 
-            MyNav.PushSync(nextPage);
+            MyNav.PushSync(nextPage, replace: true);
         }
 
         private void EarlyOrderReason_OnReturn()
