@@ -46,14 +46,10 @@ namespace OneSignalSDK.Xamarin
     {
         public static OneSignal Default { get; } = new OneSignal();
 
-        public string AppId { get; private set; }
-        public string ExternalUserId { get; private set; }
-        public string Email { get; private set; }
-
         public event NotificationOpenedDelegate NotificationOpened;
         public event NotificationWillShowDelegate NotificationWillShow;
 
-        public void Initialize(string appId) => AppId = appId;
+        public void Initialize(string appId) { }
 
         // The stand-in device allows notifications.
         public Task<bool> PromptForPushNotificationsWithUserResponse() => Task.FromResult(true);
@@ -61,17 +57,9 @@ namespace OneSignalSDK.Xamarin
         public PushSubscriptionState PushSubscriptionState =>
             new PushSubscriptionState { userId = StoredId("OneSignal.userId"), pushToken = StoredId("OneSignal.pushToken") };
 
-        public Task<bool> SetExternalUserId(string externalId)
-        {
-            ExternalUserId = externalId;
-            return Task.FromResult(true);
-        }
+        public Task<bool> SetExternalUserId(string externalId) => Task.FromResult(true);
 
-        public Task<bool> SetEmail(string email)
-        {
-            Email = email;
-            return Task.FromResult(true);
-        }
+        public Task<bool> SetEmail(string email) => Task.FromResult(true);
 
         /// <summary>For the host: a push arrives while the app is in front. Returns the notification
         /// the app chose to show (null if it chose none), for a later OpenPush.</summary>

@@ -1,6 +1,6 @@
 // Stands in for the phone: the Android head that starts the app (MainActivity + Forms.Init +
 // LoadApplication), its main thread, and the renderers, reduced to a plain-text screen (Screen.cs)
-// that typed commands drive. Tests use it as a library: Start(), then Run("tap 3") and read the screen.
+// that typed commands drive. Tests run the program (tests/PhoneRunner) and type commands to it.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -22,8 +22,6 @@ namespace PhoneHost
     {
         public string DataDir { get; }
         public Application App { get; private set; }
-        /// <summary>Exceptions the app let escape on the main thread (a real phone would crash).</summary>
-        public List<Exception> Errors { get; } = new List<Exception>();
         /// <summary>How long the app must stay quiet before the next command runs, and the most a command may wait.</summary>
         public int SettleMs { get; set; } = 700;
         public int TimeoutMs { get; set; } = 30000;
@@ -37,10 +35,10 @@ namespace PhoneHost
         volatile bool running, busy;
         long lastActivity;
 
-        /// <param name="dataDir">the phone's storage; defaults to REPEATS_DATA_DIR, which is set to it for the other stand-ins</param>
-        public Phone(string dataDir = null)
+        // The phone's storage: REPEATS_DATA_DIR, which is set to it for the other stand-ins.
+        public Phone()
         {
-            DataDir = Path.GetFullPath(dataDir ?? Environment.GetEnvironmentVariable("REPEATS_DATA_DIR")
+            DataDir = Path.GetFullPath(Environment.GetEnvironmentVariable("REPEATS_DATA_DIR")
                 ?? Path.Combine(Path.GetTempPath(), "repeats-phone"));
             Directory.CreateDirectory(DataDir);
             Environment.SetEnvironmentVariable("REPEATS_DATA_DIR", DataDir);
@@ -50,7 +48,7 @@ namespace PhoneHost
         public bool OnMainThread => Thread.CurrentThread == main;
 
         /// <summary>Does what the Android head does, then waits until the app is idle and returns the screen.</summary>
-        public string Start(Func<Application> createApp = null)
+        public string Start()
         {
             // The Android head's own assembly carries the [assembly: Dependency] platform classes.
             Assembly.Load("RepeatsApp.Droid.NativeCode");
@@ -66,7 +64,7 @@ namespace PhoneHost
             main.Start();
             return Do(() =>
             {
-                App = (createApp ?? (() => new RepeatsApp.App()))();
+                App = new RepeatsApp.App();
                 App.SendStart();
             });
         }
@@ -216,7 +214,7 @@ namespace PhoneHost
         void Guard(Action action)
         {
             try { action(); }
-            catch (Exception e) { lock (Errors) Errors.Add(e); Print("EXCEPTION " + e); }
+            catch (Exception e) { Print("EXCEPTION " + e); }
         }
 
         public void Dispose()

@@ -50,12 +50,6 @@ namespace PhoneHost
             return text.ToString().TrimEnd();
         }
 
-        /// <summary>The visible text of the top page (labels, entries, buttons...), one per line, without numbers.</summary>
-        public string ScreenText() => string.Join("\n", lines.Select(l => l.Text));
-
-        /// <summary>The number of the first item on the last screen whose text contains <paramref name="text"/>, or 0.</summary>
-        public int Find(string text) => items.FindIndex(l => l.Text?.IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0) + 1;
-
         Line Add(string kind, string text, Element element, Action tap = null)
         {
             var line = new Line { Kind = kind, Text = text, Element = element, Tap = tap };

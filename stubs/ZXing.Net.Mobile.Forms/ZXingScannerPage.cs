@@ -21,11 +21,8 @@ namespace ZXing.Net.Mobile.Forms
     {
         public ZXingScannerPage(MobileBarcodeScanningOptions options = null, View customOverlay = null)
         {
-            Options = options ?? new MobileBarcodeScanningOptions();
             Content = customOverlay;
         }
-
-        public MobileBarcodeScanningOptions Options { get; }
 
         public bool IsScanning { get; set; } = true;
 

@@ -1,5 +1,4 @@
 using System;
-using RepeatsAppService.Models.Data;
 using Xunit;
 
 namespace RepeatsApp.Tests
@@ -40,9 +39,7 @@ namespace RepeatsApp.Tests
         public void AddressFoundByPostcodeAtCheckoutIsUsedForTheOrder()
         {
             using var phone = new PhoneSession();
-            var account = Patients.Add(phone.Server, exempt: true);
-            account.Exemptions.Add(new Exemption { ExemptionId = phone.Server.Store.NextId(), ExemptionTypeId = 4, ExemptionStatusId = 1, ExpiryDate = DateTime.Today.AddYears(1) });
-            Patients.AddRepeat(phone.Server, account);
+            var account = Patients.AddRepeats(phone.Server, Patients.Add(phone.Server, exempt: true), 101);
             phone.Start();
             Patients.SignIn(phone);
             AddAtCheckout(phone);
@@ -102,8 +99,7 @@ namespace RepeatsApp.Tests
         public void AddressNameWithSymbolsIsRefused()
         {
             using var phone = new PhoneSession();
-            var account = Patients.Add(phone.Server);
-            Patients.AddRepeat(phone.Server, account);
+            var account = Patients.AddRepeats(phone.Server, Patients.Add(phone.Server), 101);
             phone.Start();
             Patients.SignIn(phone);
             AddAtCheckout(phone);

@@ -21,8 +21,7 @@ namespace RepeatsApp.Tests
         public void ExemptionAddedAtCheckoutMakesTheOrderFreeAndCanBeEdited()
         {
             using var phone = new PhoneSession();
-            var account = Patients.Add(phone.Server);
-            Patients.AddRepeat(phone.Server, account);
+            Patients.AddRepeats(phone.Server, Patients.Add(phone.Server), 101);
             phone.Start();
             Patients.SignIn(phone);
             Patients.Checkout(phone);

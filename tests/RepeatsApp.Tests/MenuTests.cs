@@ -1,6 +1,3 @@
-using System;
-using RepeatsAppServer;
-using RepeatsAppService.Models.Data;
 using Xunit;
 
 namespace RepeatsApp.Tests
@@ -46,10 +43,13 @@ namespace RepeatsApp.Tests
             Patients.Add(phone.Server);
             phone.Start();
             Patients.SignIn(phone);
-            foreach (var entry in new[] { "Help", "Health and beauty", "Online doctor", "What is EPS", "FAQ", "Terms and conditions", "Privacy policy", "NHS savings", "About us" })
+            foreach (var (entry, uri) in new[] { ("Help", "brivanor.example/help-and-support"), ("Health and beauty", "brivanor.example/health-and-beauty"),
+                ("Online doctor", "brivanor.example/online-doctor"), ("What is EPS", "brivanor.example/what-is-eps"), ("FAQ", "brivanor.example/faq"),
+                ("Terms and conditions", "brivanor.co.uk/terms.html"), ("Privacy policy", "brivanor.co.uk/privacy.html"),
+                ("NHS savings", "prescriptions-online.example/mythbusters/nhs-savings-information"), ("About us", "brivanor.example/about-us") })
             {
                 phone.Run("menu");
-                Assert.Contains("OPEN https://", phone.Tap(entry));
+                Assert.Contains($"OPEN https://www.{uri}\n", phone.Tap(entry));
             }
         }
 
@@ -66,7 +66,7 @@ namespace RepeatsApp.Tests
         }
 
         [Fact]
-        public void ShareNowAndASocialLinkPrintWhatTheyOpen()
+        public void ShareNowAndEachShareLinkOpenWhatTheyShareWith()
         {
             using var phone = new PhoneSession();
             Patients.Add(phone.Server);
@@ -74,18 +74,7 @@ namespace RepeatsApp.Tests
             Patients.SignIn(phone);
             phone.Tap("Share");
             Assert.Contains("OPEN data:text/plain,This can make your life so much easier.", phone.Tap("Share now"));
-            Assert.Contains("OPEN whatsapp://send", phone.Tap("icon_whatsapp"));
-        }
-
-        [Fact]
-        public void EachShareLinkOpensItsApp()
-        {
-            using var phone = new PhoneSession();
-            Patients.Add(phone.Server);
-            phone.Start();
-            Patients.SignIn(phone);
-            phone.Tap("Share");
-            foreach (var (icon, uri) in new[] { ("icon_facebook", "fb://"), ("icon_messenger", "fb-messenger://"), ("icon_twitter", "twitter://"),
+            foreach (var (icon, uri) in new[] { ("icon_whatsapp", "whatsapp://send"), ("icon_facebook", "fb://"), ("icon_messenger", "fb-messenger://"), ("icon_twitter", "twitter://"),
                 ("icon_email", "mailto:?subject=BrivaNor"), ("click here", "https://www.prescriptions-online.example/") })
                 Assert.Contains("OPEN " + uri, phone.Tap(icon));
         }
@@ -94,20 +83,11 @@ namespace RepeatsApp.Tests
         public void AfterAFirstOrderTheRatePopupShowsAndRateRecordsTheReview()
         {
             using var phone = new PhoneSession();
-            var account = Patients.Add(phone.Server, exempt: true);
+            var account = Patients.AddRepeats(phone.Server, Patients.Add(phone.Server, exempt: true), 101);
             account.Details.ShowReviewPopup = true;
-            account.Exemptions.Add(new Exemption { ExemptionId = 1, ExemptionTypeId = 1, ExpiryDate = DateTime.Today.AddYears(1) });
-            account.Repeats.Add(Store.Clone(phone.Server.Store.Seed.Medicines[0].Item));
-            account.Repeats[0].ItemGuid = Guid.NewGuid();
             phone.Start();
             Patients.SignIn(phone);
-            phone.Tap("Order medication");
-            phone.Run($"pick {phone.Find("Remind me")} Every 28 days");
-            phone.Tap("Save");
-            phone.Tap("Order all");
-            phone.Tap("Continue");
-            phone.Tap("Proceed to checkout");
-            phone.Tap("Select Address");
+            Patients.Checkout(phone);
             Assert.Contains("We would love you to rate our app.", phone.Tap("Place order"));
             Assert.Contains("STORE REVIEW requested", phone.Tap("rating_star"));
             Assert.True(account.Reviewed);

@@ -1,6 +1,4 @@
-using System;
 using System.Linq;
-using RepeatsAppServer;
 using Xunit;
 
 namespace RepeatsApp.Tests
@@ -93,13 +91,7 @@ namespace RepeatsApp.Tests
         public void ARepeatsListPushWithItemIdsFillsTheBasketAndOpensConfirmOrder()
         {
             using var phone = new PhoneSession();
-            var account = Patients.Add(phone.Server);
-            foreach (var medicine in phone.Server.Store.Seed.Medicines.Take(2))
-            {
-                var item = Store.Clone(medicine.Item);
-                item.ItemGuid = Guid.NewGuid();
-                account.Repeats.Add(item);
-            }
+            var account = Patients.AddRepeats(phone.Server, Patients.Add(phone.Server), 101, 102);
             phone.Start();
             Patients.SignIn(phone, rememberUser: true);
             string screen = phone.Run($"push open title=Due body=Reorder patientId={account.Details.PatientId} page=repeats-list extraData=[102]");

@@ -2,7 +2,7 @@ extern alias core;
 using System;
 using System.Linq;
 using core::RepeatsApp.LocalBusinessLogic;
-using RepeatsApp.Models;
+using core::RepeatsApp.LocalBusinessLogic.ValidationRules;
 using Xunit;
 
 namespace RepeatsApp.Tests
@@ -81,13 +81,12 @@ namespace RepeatsApp.Tests
             var saturday = DateTime.Today.AddDays(4 + (13 - (int)DateTime.Today.AddDays(4).DayOfWeek) % 7);
             phone.Run($"date {phone.Find("Due date")} {saturday:yyyy-MM-dd}");
             Assert.Contains("Cannot be a weekend", phone.Tap("Save"));
-            // None falls between 4 days and 3 months ahead in parts of September.
-            var holiday = BankHolidays.Instance.BankHolidayList.FirstOrDefault(d => d >= DateTime.Today.AddDays(4) && d < DateTime.Today.AddMonths(3));
-            if (holiday != default)
-            {
-                phone.Run($"date {phone.Find("Due date")} {holiday:yyyy-MM-dd}");
-                Assert.Contains("Cannot be a bank holiday", phone.Tap("Save"));
-            }
+            // The popup allows 3 days to 3 months ahead; in parts of September no bank holiday falls
+            // in it, and then the popup's own rule is asked about the next one.
+            var holiday = BankHolidays.Instance.BankHolidayList.Where(d => d >= DateTime.Today.AddDays(4)).Min();
+            string refused = holiday > DateTime.Today.AddMonths(3) ? new IsWorkingDay().Validate($"{holiday:dd/MM/yyyy}").Item3
+                : phone.Run($"date {phone.Find("Due date")} {holiday:yyyy-MM-dd}") + phone.Tap("Save");
+            Assert.Contains("Cannot be a bank holiday", refused);
             var workday = saturday.AddDays(2);
             while (BankHolidays.Instance.BankHolidayList.Contains(workday)) workday = workday.AddDays(1);
             phone.Run($"date {phone.Find("Due date")} {workday:yyyy-MM-dd}");
@@ -140,8 +139,7 @@ namespace RepeatsApp.Tests
         {
             using var phone = new PhoneSession();
             var account = Patients.AddRepeats(phone.Server, Patients.Add(phone.Server, exempt: exempt), Paracetamol, Amlodipine);
-            account.Cards.Add(new CardInfo { Token = "visa-token", Nonce = "visa-nonce", LastFour = "1111", MaskedNumber = "************1111", CardType = "Visa",
-                ImageUrl = "http://127.0.0.1/cards/visa.png", ExpirationMonth = "12", ExpirationYear = "2099", ExpirationDate = "12/2099", IsDefault = true });
+            Patients.AddCard(account);
             phone.Start(card: "tok-visa-1111-12/99,1111,Visa,true");
             Patients.SignIn(phone);
             string screen = Patients.Checkout(phone);

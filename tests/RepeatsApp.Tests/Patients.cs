@@ -3,6 +3,7 @@ using System;
 using System.Collections.ObjectModel;
 using System.Security.Cryptography;
 using RepeatsApp.LocalBusinessLogic;
+using RepeatsApp.Models;
 using RepeatsAppServer;
 using RepeatsAppService.Models.Data;
 using Xunit;
@@ -41,8 +42,9 @@ namespace RepeatsApp.Tests
         }
 
         /// <summary>From the first screen of a new device: Login, email and password, optionally remembered
-        /// (the user, or with <paramref name="remember"/> the user and the password).</summary>
-        public static string SignIn(PhoneSession phone, string email = "jane@example.com", bool remember = false, bool rememberUser = false)
+        /// (the user, or with <paramref name="remember"/> the user and the password); <paramref name="expected"/> is the page it ends on.</summary>
+        public static string SignIn(PhoneSession phone, string email = "jane@example.com", bool remember = false, bool rememberUser = false,
+            string expected = "=== Dashboard")
         {
             phone.Tap("Login");
             phone.Type("Email", email);
@@ -50,17 +52,8 @@ namespace RepeatsApp.Tests
             if (remember || rememberUser) phone.Run($"toggle {phone.Find("Remember username")}");
             if (remember) phone.Run($"toggle {phone.Find("Remember password")}");
             string screen = phone.Tap("Log in");
-            Assert.Contains("=== Dashboard", screen);
+            Assert.Contains(expected, screen);
             return screen;
-        }
-
-        /// <summary>The seed's first medicine on the patient's repeat list, with a due date set (no due-date popup).</summary>
-        public static void AddRepeat(ServerHost server, Account account)
-        {
-            var medicine = server.Store.Seed.Medicines[0].Item;
-            account.Details.PrescriptionDueDate = DateTime.Today.AddDays(10);
-            lock (server.Store) account.Repeats.Add(new RepeatItem { ItemGuid = Guid.NewGuid(), ItemId = medicine.ItemId, DmdCode = medicine.DmdCode,
-                Description = medicine.Description, Dosage = medicine.Dosage, ItemCost = medicine.ItemCost });
         }
 
         /// <summary>The seed medicines with these ids as repeats (due date set), and for an exempt patient a live exemption (a prepayment certificate).</summary>
@@ -79,6 +72,15 @@ namespace RepeatsApp.Tests
                     account.Exemptions.Add(new Exemption { ExemptionId = server.Store.NextId(), ExemptionTypeId = 5, ExemptionStatusId = 1, ExpiryDate = DateTime.Today.AddYears(1) });
             }
             return account;
+        }
+
+        /// <summary>A saved default card, as the server keeps one; <paramref name="expiry"/> is MM/yyyy.</summary>
+        public static void AddCard(Account account, string cardType = "Visa", string lastFour = "1111", string expiry = "12/2099")
+        {
+            string name = cardType.Replace(" ", "").ToLowerInvariant();
+            account.Cards.Add(new CardInfo { Token = name + "-token", Nonce = name + "-nonce", LastFour = lastFour, MaskedNumber = "************" + lastFour,
+                CardType = cardType, ImageUrl = $"http://127.0.0.1/cards/{name}.png", ExpirationMonth = expiry.Substring(0, 2), ExpirationYear = expiry.Substring(3),
+                ExpirationDate = expiry, IsDefault = true });
         }
 
         /// <summary>From the Dashboard: every repeat in the basket, past the shop, to the default address; returns the next screen.</summary>

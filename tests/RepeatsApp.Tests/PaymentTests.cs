@@ -1,6 +1,3 @@
-using System.Linq;
-using RepeatsApp.Models;
-using RepeatsAppServer;
 using Xunit;
 
 namespace RepeatsApp.Tests
@@ -11,26 +8,13 @@ namespace RepeatsApp.Tests
         const string Visa = "tok-visa-1111-12/29,1111,Visa,true";
         const int CcgSurgery = 2; // its patients are asked whether they pay until they have a card or an exemption
 
-        static void SaveCard(Account account, string expiryYear) =>
-            account.Cards.Add(new CardInfo { Token = "amex-token", Nonce = "amex-nonce", LastFour = "0005", MaskedNumber = "************0005", CardType = "American Express",
-                ImageUrl = "http://127.0.0.1/cards/amex.png", ExpirationMonth = "01", ExpirationYear = expiryYear, ExpirationDate = "01/" + expiryYear, IsDefault = true });
-
-        // Patients.SignIn expects the Dashboard to stay; for these patients it opens DoYouPay on top.
-        static string SignInToDoYouPay(PhoneSession phone)
-        {
-            phone.Tap("Login");
-            phone.Type("Email", "jane@example.com");
-            phone.Type("Password", Patients.Password);
-            return phone.Tap("Log in");
-        }
-
         [Fact]
         public void DoYouPayLeadsTheExemptToAnExemptionAndPayersToAddACard()
         {
             using var phone = new PhoneSession();
             Patients.Add(phone.Server, surgeryId: CcgSurgery);
             phone.Start();
-            Assert.Contains("=== DoYouPay", SignInToDoYouPay(phone));
+            Patients.SignIn(phone, expected: "=== DoYouPay");
             Assert.Contains("=== AddExemption", phone.Tap("I am exempt"));
             phone.Run("back");
             Assert.Contains("=== AddPaymentMethod", phone.Tap("I pay"));
@@ -42,7 +26,7 @@ namespace RepeatsApp.Tests
             using var phone = new PhoneSession();
             var account = Patients.Add(phone.Server, surgeryId: CcgSurgery);
             phone.Start(card: Visa);
-            SignInToDoYouPay(phone);
+            Patients.SignIn(phone, expected: "=== DoYouPay");
             Assert.Contains("=== Dashboard", phone.Tap("I pay"));
             var card = Assert.Single(account.Cards);
             Assert.Equal(("1111", "12", "2029", true), (card.LastFour, card.ExpirationMonth, card.ExpirationYear, card.IsDefault));
@@ -52,7 +36,7 @@ namespace RepeatsApp.Tests
         public void VerifiedCardPaymentReachesConfirmOrder()
         {
             using var phone = new PhoneSession();
-            Patients.AddRepeat(phone.Server, Patients.Add(phone.Server));
+            Patients.AddRepeats(phone.Server, Patients.Add(phone.Server), 101);
             phone.Start(card: Visa);
             Patients.SignIn(phone);
             Assert.Contains("=== DoYouPay", Patients.Checkout(phone));
@@ -69,7 +53,7 @@ namespace RepeatsApp.Tests
         {
             using var phone = new PhoneSession();
             var account = Patients.Add(phone.Server);
-            SaveCard(account, "2030");
+            Patients.AddCard(account, "American Express", "0005", "01/2030");
             phone.Start(card: Visa);
             Patients.SignIn(phone);
             phone.Run("menu");
@@ -77,7 +61,7 @@ namespace RepeatsApp.Tests
             Assert.Contains("row: Visa", phone.Tap("Add payment option"));
             phone.Tap("cards/visa.png");
             Assert.Contains("row: Visa Default", phone.Tap("button: Set Default"));
-            phone.Tap("cards/amex.png");
+            phone.Tap("cards/americanexpress.png");
             phone.Tap("button: Delete");
             Assert.DoesNotContain("American Express", phone.Run("yes"));
             Assert.Equal("1111", Assert.Single(account.Cards).LastFour);
@@ -89,7 +73,7 @@ namespace RepeatsApp.Tests
             using var phone = new PhoneSession();
             Patients.Add(phone.Server, surgeryId: CcgSurgery).Details.AddressList.Clear();
             phone.Start(card: Visa);
-            SignInToDoYouPay(phone);
+            Patients.SignIn(phone, expected: "=== DoYouPay");
             Assert.Contains("ALERT Error: Unable to add a card without an active address", phone.Tap("I pay"));
         }
 
@@ -98,8 +82,8 @@ namespace RepeatsApp.Tests
         {
             using var phone = new PhoneSession();
             var account = Patients.Add(phone.Server);
-            Patients.AddRepeat(phone.Server, account);
-            SaveCard(account, "2030");
+            Patients.AddRepeats(phone.Server, account, 101);
+            Patients.AddCard(account, "American Express", "0005", "01/2030");
             phone.Start(card: "tok-amex-0005-01/30,0005,American Express,false");
             Patients.SignIn(phone);
             Assert.Contains("=== SelectPayment", Patients.Checkout(phone));
@@ -113,9 +97,12 @@ namespace RepeatsApp.Tests
         {
             using var phone = new PhoneSession();
             var account = Patients.Add(phone.Server, surgeryId: CcgSurgery);
-            SaveCard(account, "2020");
+            Patients.AddCard(account, "American Express", "0005", "01/2020");
             phone.Start();
-            Assert.Contains("=== DoYouPay", SignInToDoYouPay(phone));
+            Patients.SignIn(phone, expected: "=== DoYouPay");
+            Patients.AddCard(account); // a valid card leads on to the Dashboard
+            phone.Restart();
+            Patients.SignIn(phone);
         }
     }
 }

@@ -47,10 +47,10 @@ namespace RepeatsApp.Tests
         }
 
         /// <summary>Closes the app and starts it again on the same phone.</summary>
-        public string Restart(string card = null)
+        public string Restart()
         {
             Quit();
-            return Start(card);
+            return Start();
         }
 
         public string Run(string command)

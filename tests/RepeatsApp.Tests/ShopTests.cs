@@ -1,4 +1,3 @@
-using RepeatsApp.Models;
 using Xunit;
 
 namespace RepeatsApp.Tests
@@ -11,8 +10,7 @@ namespace RepeatsApp.Tests
         {
             var phone = new PhoneSession();
             var account = Patients.AddRepeats(phone.Server, Patients.Add(phone.Server, exempt: true), 101);
-            account.Cards.Add(new CardInfo { Token = "visa-token", Nonce = "visa-nonce", LastFour = "1111", MaskedNumber = "************1111", CardType = "Visa",
-                ImageUrl = "http://127.0.0.1/cards/visa.png", ExpirationMonth = "12", ExpirationYear = "2099", ExpirationDate = "12/2099", IsDefault = true });
+            Patients.AddCard(account);
             phone.Start(card: "tok-visa-1111-12/99,1111,Visa,true");
             Patients.SignIn(phone);
             phone.Tap("Order medication");

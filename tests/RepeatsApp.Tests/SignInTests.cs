@@ -17,9 +17,12 @@ namespace RepeatsApp.Tests
         }
 
         [Fact]
-        public void RememberedUserSignsInWithFourPinDigits()
+        public void RememberedUserSignsInWithFourPinDigitsAfterAWrongPinIsCleared()
         {
             using var phone = StartWithPin("1234");
+            foreach (char digit in "1299") phone.Tap($"button: {digit}");
+            Assert.Contains("Incorrect PIN.", phone.Screen);
+            Assert.DoesNotContain("entry: () *", phone.Screen);
             foreach (char digit in "1234") phone.Tap($"button: {digit}");
             Assert.Contains("=== Dashboard", phone.Screen);
         }
@@ -81,17 +84,6 @@ namespace RepeatsApp.Tests
             phone.Type("Email Address", "jane@example");
             Assert.Contains("Invalid email address.", phone.Tap("Log in"));
             Assert.Contains("=== LoginFull", phone.Screen);
-        }
-
-        [Fact]
-        public void WrongPinClearsThePin()
-        {
-            using var phone = StartWithPin("1234");
-            foreach (char digit in "1299") phone.Tap($"button: {digit}");
-            Assert.Contains("Incorrect PIN.", phone.Screen);
-            Assert.DoesNotContain("entry: () *", phone.Screen);
-            foreach (char digit in "1234") phone.Tap($"button: {digit}");
-            Assert.Contains("=== Dashboard", phone.Screen);
         }
 
         // The patient has a PIN on the server, signs in remembered, picks the PIN in the
