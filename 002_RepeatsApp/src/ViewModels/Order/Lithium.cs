@@ -200,7 +200,7 @@ namespace RepeatsApp.ViewModels.Order
 
             tracking.TrackEvent(new EventData("order", "lithium-info-entered"));
 
-            // isReplace suggests this page is swapped out for the next one rather than stacked
+            // replace suggests this page is swapped out for the next one rather than stacked
             // under it.
             MyNav.PushSync(nextPage, replace: true);
         }

@@ -251,8 +251,8 @@ namespace RepeatsApp.ViewModels.Registration
             // created and the patient is asked to try again.
             if (e.Result.MessageCode == 10003 || e.Result.MessageCode == 10002)
             {
-                CreateTempSession(false);
                 TriggerError("Address Lookup Service Error", "Session expired, please try again.", "-1", nameof(Submit_OnClick));
+                CreateTempSession(false);
                 return;
             }
 

@@ -518,8 +518,8 @@ namespace RepeatsApp.ViewModels.Registration
             if (e.Result.MessageCode == 10003 ||
                 e.Result.MessageCode == 10002)
             {
-                CreateTempSession(false);
                 TriggerError("Email In Use Check Error", "Session expired, please try again.", "-1", nameof(CheckEmailInUse));
+                CreateTempSession(false);
                 return;
             }
 
@@ -630,9 +630,9 @@ namespace RepeatsApp.ViewModels.Registration
             if (e.Result.MessageCode == 10003 ||
                 e.Result.MessageCode == 10002)
             {
-                CreateTempSession(false);
                 TriggerError("How Did You Hear About Us Options Error", "Session expired, please try again.", "-1",
                     nameof(GetHowHearOptions));
+                CreateTempSession(false);
                 return;
             }
 
