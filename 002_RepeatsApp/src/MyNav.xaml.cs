@@ -195,14 +195,14 @@ namespace RepeatsApp
         /// </summary>
         public static async Task PopToRoot()
         {
-            // Disposes every page, the root included, although the root stays on the stack.
-            TryDisposeAllPages();
+            // Disposes the pages taken off; the root stays on the stack and is kept.
+            TryDisposeAllPages(true);
             await Instance.Navigation.PopToRootAsync();
         }
 
         public static void PopToRootSync()
         {
-            TryDisposeAllPages();
+            TryDisposeAllPages(true);
             PopToRoot().ConfigureAwait(false);
         }
 
@@ -453,10 +453,10 @@ namespace RepeatsApp
         /// <summary>
         /// Attempts to dispose all pages in the stack
         /// </summary>
-        static void TryDisposeAllPages()
+        static void TryDisposeAllPages(bool keepRoot = false)
         {
             // Disposes pages without removing them, and the modal stack is not touched.
-            foreach (Page page in Instance.Navigation.NavigationStack)
+            foreach (Page page in Instance.Navigation.NavigationStack.Skip(keepRoot ? 1 : 0))
             {
                 TryDisposePage(page);
             }

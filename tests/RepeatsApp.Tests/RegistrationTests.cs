@@ -88,6 +88,10 @@ namespace RepeatsApp.Tests
             FillDetails(phone, "jane@example.com");
             Assert.Contains("=== AlreadyRegistered", phone.Tap("Continue"));
             Assert.Contains("Email already in use", phone.Tap("Try again"));
+            phone.Tap("Continue");
+            phone.Tap("Sign In");
+            Assert.Contains("=== RegistrationSlidesV3", phone.Run("back"));
+            Assert.Contains("=== LoginFull", phone.Tap("Login"));
         }
 
         [Fact]

@@ -51,6 +51,7 @@ namespace RepeatsApp.Tests
             lock (phone.Server.Store)
                 foreach (var session in phone.Server.Store.Sessions.Values) session.LastUsed = DateTime.Now.AddDays(-1);
             Assert.Contains("=== ReAuth", phone.Tap("Order medication"));
+            Assert.Contains("=== ReAuth", phone.Run("back")); // RepeatsList's reload meets the expired session again
             phone.Type("Password", Patients.Password);
             Assert.Contains("=== RepeatsList", phone.Tap("Confirm"));
         }

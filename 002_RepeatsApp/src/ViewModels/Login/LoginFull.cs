@@ -285,7 +285,7 @@ namespace RepeatsApp.ViewModels.Login
             SharedData.Instance.CurrentUser = e.Result;
             // The password is stored only when it is remembered; otherwise an empty string is
             // saved, so no password stays on the device.
-            await StoredData.Instance.AddUpdateLocalUser(EmailAddress.Text, e.Result.MyDetails.DateOfBirth, RememberMe, RememberPassword ? LoginCredentials.PasswordData : string.Empty);
+            await StoredData.Instance.AddUpdateLocalUser(LoginCredentials.Email, e.Result.MyDetails.DateOfBirth, RememberMe, RememberPassword ? LoginCredentials.PasswordData : string.Empty);
             SharedData.Instance.CurrentUserCredentials = remoteCredentials;
             SharedData.Instance.SessionKey = e.Result.SecurityDetails.Encrypt;
             SharedData.Instance.SessionId = e.Result.SecurityDetails.Session;

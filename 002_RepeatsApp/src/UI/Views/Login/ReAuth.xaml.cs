@@ -18,5 +18,13 @@ namespace RepeatsApp.UI.Views.Login
             // The markup binds ScreenHeader, Password, ShowPassword, LoginButton and LogoutButton.
             this.MyViewModel = new RepeatsApp.ViewModels.Login.ReAuth(nextPage, subText);
         }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+
+            // Left by Back as well as by signing in, so the next session error shows this page again.
+            RepeatsApp.Globals.SharedFunctions.Instance.IsLoggedOut = false;
+        }
     }
 }
