@@ -1,5 +1,5 @@
 // Stand-in for Plugin.Permissions: checks and requests answer the stand-in device's permission
-// state, CrossPermissions.DeviceStatus (Granted unless the host sets otherwise).
+// state, CrossPermissions.DeviceStatus: the stand-in device has granted them all.
 using System.Threading.Tasks;
 using Plugin.Permissions.Abstractions;
 
@@ -22,8 +22,8 @@ namespace Plugin.Permissions
     {
         public static CrossPermissions Current { get; } = new CrossPermissions();
 
-        /// <summary>For the host: what the device (and the user, when asked) answers.</summary>
-        public static PermissionStatus DeviceStatus { get; set; } = PermissionStatus.Granted;
+        /// <summary>What the device (and the user, when asked) answers.</summary>
+        public static PermissionStatus DeviceStatus { get; } = PermissionStatus.Granted;
 
         public Task<PermissionStatus> CheckPermissionStatusAsync<T>() where T : BasePermission, new() =>
             Task.FromResult(DeviceStatus);

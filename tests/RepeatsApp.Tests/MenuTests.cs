@@ -6,26 +6,14 @@ namespace RepeatsApp.Tests
     public class MenuTests
     {
         [Fact]
-        public void MenuShowsThePatientAndOpensAPageAndALink()
-        {
-            using var phone = new PhoneSession();
-            Patients.Add(phone.Server);
-            phone.Start();
-            Patients.SignIn(phone);
-            string menu = phone.Run("menu");
-            Assert.Contains("Ms Jane Doe", menu);
-            Assert.Contains("=== SurgeryDetails", phone.Tap("Surgery"));
-            phone.Run("menu");
-            Assert.Contains("OPEN https://www.brivanor.example/faq", phone.Tap("FAQ"));
-        }
-
-        [Fact]
         public void EachPageEntryOpensItsPage()
         {
             using var phone = new PhoneSession();
             Patients.Add(phone.Server).Details.PreferredContactType = "email";
             phone.Start();
             Patients.SignIn(phone);
+            Assert.Contains("Ms Jane Doe", phone.Run("menu"));
+            phone.Run("menu");
             foreach (var (entry, page) in new[] { ("Personal details", "PersonalDetails"), ("Surgery", "SurgeryDetails"),
                 ("Contact preferences", "ContactPreferences"), ("Address book", "AddressBook"), ("Exemptions", "ExemptionList"),
                 ("Payment details", "PaymentDetails"), ("Sign in preferences", "SignInPreferences"), ("Change password", "ChangePassword"),

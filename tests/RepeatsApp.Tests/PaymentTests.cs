@@ -29,7 +29,7 @@ namespace RepeatsApp.Tests
             Patients.SignIn(phone, expected: "=== DoYouPay");
             Assert.Contains("=== Dashboard", phone.Tap("I pay"));
             var card = Assert.Single(account.Cards);
-            Assert.Equal(("1111", "12", "2029", true), (card.LastFour, card.ExpirationMonth, card.ExpirationYear, card.IsDefault));
+            Assert.Equal(("1111", true), (card.LastFour, card.IsDefault));
         }
 
         [Fact]

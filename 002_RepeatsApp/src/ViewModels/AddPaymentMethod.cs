@@ -53,11 +53,9 @@ namespace RepeatsApp.ViewModels
             MyNav.HasMenu = false;
             MyNav.NavTracking = tracking;
             AddCardButton.OnClick += AddCard_OnClick;
-            // The DependencyService.Get calls below find the platform's [assembly: Dependency] drop-in
-            // on their own; registering the interface itself would make Get try to create it.
-#if REPEATS_NEVER_DEFINED
+            // Registers the drop-in implementation so the DependencyService.Get calls below can
+            // resolve it.
             DependencyService.Register<IBraintreeDropin>();
-#endif
             tracking.TrackView();
         }
 

@@ -15,10 +15,5 @@ namespace Com.Braintreepayments.Api
         /// outcome.
         /// </summary>
         public static CardNonce Card { get; set; }
-
-        /// <summary>
-        /// Where the drop-in offers Google Pay, the payer pays with Card through it.
-        /// </summary>
-        public static bool PayWithGooglePay { get; set; }
     }
 }

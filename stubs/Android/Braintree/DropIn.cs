@@ -36,7 +36,7 @@ namespace Com.Braintreepayments.Api.Dropin
             CardNonce card = BraintreeStandIn.Card;
             if (string.IsNullOrEmpty(request.ClientToken) || card == null)
                 return null;
-            return new DropInResult(card, request.GooglePaymentEnabled && BraintreeStandIn.PayWithGooglePay);
+            return new DropInResult(card, false); // the payer enters a card, never Google Pay
         }
     }
 }
