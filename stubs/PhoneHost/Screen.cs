@@ -41,7 +41,7 @@ namespace PhoneHost
                 else
                 {
                     items.Add(line);
-                    bool off = line.Element is VisualElement v && !v.IsEnabled;
+                    bool off = Disabled(line.Element);
                     text.AppendLine($"[{items.Count}] {line.Kind}: {line.Text}{(off ? " (disabled)" : "")}".TrimEnd());
                 }
             }
@@ -134,6 +134,9 @@ namespace PhoneHost
 
         static IEnumerable<TapGestureRecognizer> Taps(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>();
 
+        // A control is disabled when it or a container of it is.
+        static bool Disabled(Element e) => e != null && (e is VisualElement v && !v.IsEnabled || Disabled(e.Parent));
+
         // A button drawn over labels or an image in its grid cells (a custom button, a tappable row) is
         // named by them; the labels are not printed again.
         void Borrow(Line line, Button button)
@@ -148,7 +151,8 @@ namespace PhoneHost
         }
 
         // In a list row the labels went into the row's line, so a button over them is named from the views.
-        static IEnumerable<Label> Labels(Element e) => e is Label label ? new[] { label } : ((IElementController)e).LogicalChildren.SelectMany(Labels);
+        static IEnumerable<Label> Labels(Element e) => e is VisualElement v && !v.IsVisible ? Enumerable.Empty<Label>()
+            : e is Label label ? new[] { label } : ((IElementController)e).LogicalChildren.SelectMany(Labels);
 
         static bool Within(View a, View b) => Grid.GetRow(a) >= Grid.GetRow(b) && Grid.GetColumn(a) >= Grid.GetColumn(b)
             && Grid.GetRow(a) + Grid.GetRowSpan(a) <= Grid.GetRow(b) + Grid.GetRowSpan(b)
@@ -217,7 +221,7 @@ namespace PhoneHost
         {
             if (!int.TryParse(number, out int n) || n < 1 || n > items.Count) { Print($"No item {number} on this screen."); return; }
             var line = items[n - 1];
-            if (line.Element is VisualElement v && !v.IsEnabled) { Print($"[{n}] is disabled."); return; }
+            if (Disabled(line.Element)) { Print($"[{n}] is disabled."); return; }
             switch (verb, line.Element)
             {
                 case ("tap", _) when line.Tap != null: line.Tap(); break;

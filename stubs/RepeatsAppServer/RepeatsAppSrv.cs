@@ -6,6 +6,8 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using Microsoft.AspNetCore.Hosting.Server;
+using Microsoft.AspNetCore.Hosting.Server.Features;
 using RepeatsApp.Models;
 using RepeatsApp.LocalBusinessLogic;
 using RepeatsAppService.BusinessLogic;
@@ -17,10 +19,12 @@ namespace RepeatsAppServer
     public class RepeatsAppSrv : IRepeatsAppSrvServer
     {
         private readonly Store db;
+        private readonly string url;
 
-        public RepeatsAppSrv(Store store)
+        public RepeatsAppSrv(Store store, IServer server)
         {
             db = store;
+            url = server.Features.Get<IServerAddressesFeature>().Addresses.First();
         }
 
         // ---------------------------------------------------------------- plumbing
@@ -127,6 +131,8 @@ namespace RepeatsAppServer
                     if (known != null) devices.Remove(known);
                     device.LastActiveDate = DateTime.Now;
                     device.AccountRemembered = device.AccountRemembered || (known?.AccountRemembered ?? false);
+                    device.RecievePush = device.RecievePush || (known?.RecievePush ?? false);
+                    device.PushKey ??= known?.PushKey;
                     devices.Add(device);
                     if (device.AccountRemembered && !db.DeviceLinks.Any(l => l.PatientId == account.Details.PatientId && l.DeviceId == device.DeviceId))
                         db.DeviceLinks.Add(new PatientDeviceLink { PatientId = account.Details.PatientId, DeviceId = device.DeviceId });
@@ -545,10 +551,11 @@ namespace RepeatsAppServer
             return order;
         }
 
-        /// <summary>Items awaiting stock ("P") hold the order up by their lead time.</summary>
-        private static void SetEstimates(Order order)
+        /// <summary>Items awaiting stock ("P") hold the order up by their lead time; the patient may cancel it and collect locally.</summary>
+        private void SetEstimates(Order order)
         {
-            order.HasIssue = order.Items.Any(i => i.ItemStatus == "P");
+            order.HasIssue = order.CanRTS = order.Items.Any(i => i.ItemStatus == "P");
+            order.MagicLink = order.CanRTS ? $"{url}/rts/{order.OrderNumber}" : null;
             order.EstimatedDespatchDate = order.CreationDate.Date.AddDays(3 + order.Items.Select(i => i.IssueLeadTime).DefaultIfEmpty(0).Max());
             order.EstimatedDeliveryDate = order.EstimatedDespatchDate.Value.AddDays(1);
         }
@@ -561,6 +568,7 @@ namespace RepeatsAppServer
                 if (order.WMOStatus != "Order Placed") return Fail<BaseResult>("This order can no longer be cancelled.");
                 order.WMOStatus = "Cancelled";
                 order.RequestStatus = "Cancelled";
+                order.HasIssue = order.CanRTS = false;
                 foreach (var repeat in account.Repeats.Where(r => order.Items.Any(i => i.ItemGuid == r.ItemGuid))) repeat.RequestStatus = null;
                 return Ok();
             });
@@ -694,8 +702,8 @@ namespace RepeatsAppServer
             {
                 if (!Guid.TryParse(deviceId, out var id) || db.DeviceLinks.RemoveAll(l => l.PatientId == patientId && l.DeviceId == id) == 0)
                     return Fail<BaseResult>("Account is not remembered on this device.");
-                var device = db.ById(patientId)?.Details.DeviceDetails.FirstOrDefault(d => d.DeviceId == id);
-                if (device != null) { device.AccountRemembered = false; device.RecievePush = false; }
+                var devices = db.ById(patientId)?.Details.DeviceDetails;
+                devices?.Remove(devices.FirstOrDefault(d => d.DeviceId == id));
                 return Ok();
             });
 

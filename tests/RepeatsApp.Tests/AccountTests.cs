@@ -32,7 +32,7 @@ namespace RepeatsApp.Tests
         public void SymbolsInAFirstNameAreRefusedAndHyphensAndApostrophesAccepted()
         {
             using var phone = SignedIn();
-            phone.Tap("Personal details");
+            Assert.Contains("(Date of birth) 05/05/1980 (disabled)", phone.Tap("Personal details"));
             phone.Type("First Name", "J@ne");
             Assert.Contains("Invalid First Name", phone.Tap("Save changes"));
             Assert.Equal("Jane", phone.Server.Store.Accounts[0].Details.Firstname);

@@ -40,6 +40,7 @@ namespace RepeatsApp.Tests
             Assert.Contains("CONFIRM : Are you sure you wish to remove your account from this device?", phone.Tap("Remove"));
             Assert.Contains("Account must be remembered", phone.Run("yes") + phone.Tap("Edit"));
             Assert.Empty(phone.Server.Store.DeviceLinks);
+            Assert.Empty(account.Details.DeviceDetails);
             Assert.Contains("=== RegistrationSlidesV3", phone.Restart());
         }
 

@@ -35,21 +35,34 @@ namespace RepeatsApp.Tests
             using var phone = new PhoneSession();
             var account = Patients.Add(phone.Server);
             var placed = AddOrder(phone.Server, account, "5001", "Order Placed", 0);
-            var delayed = AddOrder(phone.Server, account, "5002", "Prescription Received", 1, 6);
-            delayed.CanRTS = true;
-            delayed.MagicLink = "https://rts.example/5002";
+            AddOrder(phone.Server, account, "5002", "Prescription Received", 1, 6);
             phone.Start();
             Patients.SignIn(phone);
             string screen = phone.Tap("Order status");
             Assert.Matches(@"Order No\. 5001 .*Requested", screen);
             Assert.Matches(@"Order No\. 5002 .*Order Delayed", screen);
             Assert.Contains("Estimated despatch: 07/03/2025", phone.Tap("Order No. 5002"));
-            phone.Tap("Rearrange this delivery");
-            Assert.Contains("OPEN https://rts.example/5002", phone.Tap("Visit My Account"));
             Assert.Contains("ORDER PLACED", phone.Tap("Order No. 5001"));
             Assert.Contains("CONFIRM : Are you sure you wish to cancel this order?", phone.Tap("Cancel request"));
             Assert.Matches(@"Order No\. 5001 .*Cancelled", phone.Run("yes"));
             Assert.Equal("Cancelled", placed.WMOStatus);
+        }
+
+        [Fact]
+        public void DelayedOrderPlacedOffersCancelAndCollectLocallyUntilItIsCancelled()
+        {
+            using var phone = new PhoneSession();
+            var account = Patients.AddRepeats(phone.Server, Patients.Add(phone.Server, exempt: true), 107); // awaiting stock
+            phone.Start();
+            Patients.SignIn(phone);
+            Patients.Checkout(phone);
+            phone.Tap("Place order");
+            Assert.Contains("Order Delayed", phone.Tap("Order status"));
+            phone.Tap("Order No.");
+            phone.Tap("Cancel and collect locally");
+            Assert.Contains($"OPEN {phone.Server.Url}/rts/{account.Orders[0].OrderNumber}", phone.Tap("Visit My Account"));
+            phone.Tap("Cancel request");
+            Assert.DoesNotContain("Order Delayed", phone.Run("yes"));
         }
 
         [Fact]

@@ -31,9 +31,13 @@ namespace RepeatsApp.Tests
             string dashboard = Patients.SignIn(phone);
             Assert.Contains("Bank holiday opening", dashboard);
             Assert.DoesNotContain("iPhone", dashboard); // an iOS alert
-            Assert.Contains("=== ConfirmOrder", Patients.Checkout(phone));
+            string confirm = Patients.Checkout(phone);
+            Assert.Contains("=== ConfirmOrder", confirm);
+            Assert.Contains("Amlodipine 5mg tablets One tablet daily", confirm); // a line names its medicine
             Assert.Contains("Order placed", phone.Tap("Place order"));
             Assert.Equal(2, Assert.Single(account.Orders).Items.Count);
+            phone.Tap("Return to dashboard");
+            Assert.Contains("In progress", phone.Tap("Order medication"));
         }
 
         [Fact]
@@ -58,7 +62,7 @@ namespace RepeatsApp.Tests
             Assert.Contains("--> RepeatsList", phone.Tap("Atorvastatin"));
             phone.Tap("Amlodipine 10mg");
             phone.Tap("Delete");
-            Assert.DoesNotContain("Amlodipine", phone.Run("yes"));
+            Assert.DoesNotMatch("Amlodipine|In progress", phone.Run("yes"));
             Assert.Equal(new[] { "Paracetamol 500mg tablets", "Atorvastatin 20mg tablets" }, account.Repeats.Select(r => r.Description));
         }
 
@@ -68,6 +72,7 @@ namespace RepeatsApp.Tests
             using var phone = SignedIn(2, Paracetamol);
             Assert.Contains("=== CCGRestricted", phone.Tap("Order medication"));
             Assert.Contains("OPEN tel:0113 496 0102", phone.Tap("0113 496 0102"));
+            Assert.Contains("OPEN https://online.systmone.example/", phone.Tap("systmone"));
         }
 
         [Fact]

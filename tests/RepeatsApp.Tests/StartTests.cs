@@ -19,12 +19,13 @@ namespace RepeatsApp.Tests
         public void RememberedAutoLoginUserLandsOnTheDashboard()
         {
             using var phone = new PhoneSession();
-            Patients.Add(phone.Server);
+            var account = Patients.Add(phone.Server);
             phone.Start();
             Patients.SignIn(phone, remember: true);
             string screen = phone.Restart();
             Assert.Contains("=== Dashboard", screen);
             Assert.Contains("Jane", screen);
+            Assert.True(Assert.Single(account.Details.DeviceDetails).RecievePush);
         }
 
         [Fact]
