@@ -7,7 +7,6 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Hosting.Server;
-using Microsoft.AspNetCore.Hosting.Server.Features;
 using RepeatsApp.Models;
 using RepeatsApp.LocalBusinessLogic;
 using RepeatsAppService.BusinessLogic;
@@ -24,7 +23,7 @@ namespace RepeatsAppServer
         public RepeatsAppSrv(Store store, IServer server)
         {
             db = store;
-            url = server.Features.Get<IServerAddressesFeature>().Addresses.First();
+            url = ServerHost.AddressOf(server);
         }
 
         // ---------------------------------------------------------------- plumbing

@@ -27,8 +27,11 @@ namespace RepeatsAppServer
         {
             this.app = app;
             Store = store;
-            Url = app.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>().Addresses.First();
+            Url = AddressOf(app.Services.GetRequiredService<IServer>());
         }
+
+        /// <summary>The first address the server listens on.</summary>
+        internal static string AddressOf(IServer server) => server.Features.Get<IServerAddressesFeature>().Addresses.First();
 
         /// <summary>The address it listens on (the real port when started on port 0).</summary>
         public string Url { get; }

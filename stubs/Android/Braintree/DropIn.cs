@@ -15,14 +15,14 @@ namespace Com.Braintreepayments.Api.Dropin
 
     public class DropInResult : Java.Lang.Object
     {
-        internal DropInResult(PaymentMethodNonce paymentMethodNonce, bool isGooglePayment)
+        internal DropInResult(PaymentMethodNonce paymentMethodNonce)
         {
             PaymentMethodNonce = paymentMethodNonce;
-            IsGooglePayment = isGooglePayment;
         }
 
         public PaymentMethodNonce PaymentMethodNonce { get; }
-        public bool IsGooglePayment { get; }
+        /// <summary>The payer enters a card, never Google Pay.</summary>
+        public bool IsGooglePayment => false;
     }
 
     public static class DropIn
@@ -36,7 +36,7 @@ namespace Com.Braintreepayments.Api.Dropin
             CardNonce card = BraintreeStandIn.Card;
             if (string.IsNullOrEmpty(request.ClientToken) || card == null)
                 return null;
-            return new DropInResult(card, false); // the payer enters a card, never Google Pay
+            return new DropInResult(card);
         }
     }
 }
