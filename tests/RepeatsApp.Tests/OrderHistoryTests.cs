@@ -90,6 +90,8 @@ namespace RepeatsApp.Tests
             var holiday = may.AddDays((8 - (int)may.DayOfWeek) % 7); // the first Monday in May
             Assert.Equal(2, holiday.AddDays(4).BusinessDaysUntil(holiday.AddDays(8)));  // Friday to Tuesday
             Assert.Equal(1, holiday.AddDays(-3).BusinessDaysUntil(holiday.AddDays(1))); // Friday to Tuesday over the holiday
+            Assert.Equal(1, holiday.AddDays(5).BusinessDaysUntil(holiday.AddDays(7)));  // Saturday to Monday
+            Assert.Equal(1, holiday.AddDays(6).BusinessDaysUntil(holiday.AddDays(7)));  // Sunday to Monday
         }
 
         [Fact]

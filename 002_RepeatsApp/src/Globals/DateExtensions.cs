@@ -40,7 +40,7 @@ namespace RepeatsApp.Globals
                     lastDayOfWeek += 7;
                 }
 
-                if (firstDayOfWeek <= 6)
+                if (firstDayOfWeek <= 5)
                 {
                     if (lastDayOfWeek >= 7)// Both Saturday and Sunday are in the remaining time interval
                     {
@@ -51,7 +51,11 @@ namespace RepeatsApp.Globals
                         businessDays -= 1;
                     }
                 }
-                else if (firstDayOfWeek <= 7 && lastDayOfWeek >= 7)// Only Sunday is in the remaining time interval
+                else if (firstDayOfWeek <= 6 && lastDayOfWeek >= 7)// Only Sunday is in the remaining time interval
+                {
+                    businessDays -= 1;
+                }
+                else if (lastDayOfWeek >= 13)// Only the following Saturday is in the remaining time interval
                 {
                     businessDays -= 1;
                 }
