@@ -28,6 +28,7 @@ namespace RepeatsApp.Globals
                 builder.AppendLine(line);
             }
             builder.AppendLine($"------------------------------------------");
+            System.Console.WriteLine(builder.ToString());
         }
     }
 }
