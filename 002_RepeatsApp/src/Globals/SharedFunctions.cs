@@ -602,12 +602,20 @@ namespace RepeatsApp.Globals
                 return;
             }
 
+            if (e.Result == null)
+            {
+                TriggerError("Error Checking Session", "No results returned", "-1", "ProcessCheckSessionComplete");
+
+                return;
+            }
+
             if (!e.Result.Success)
             {
-                // Takes the text after "Reason :" (8 characters) plus the following space, hence
-                // +9. Example: "Denied Reason : Locked" gives "Locked". If the marker is absent,
-                // IndexOf returns -1 and the text is taken from index 8 onward.
-                var reason = e.Result.Message.Substring(e.Result.Message.IndexOf("Reason :") + 9);
+                // Takes the text after "Reason :" (8 characters), trimmed of spaces.
+                // Example: "Denied Reason : Locked" gives "Locked". If the marker is absent,
+                // the whole message is used.
+                var reasonIndex = e.Result.Message.IndexOf("Reason :");
+                var reason = reasonIndex >= 0 ? e.Result.Message.Substring(reasonIndex + 8).Trim() : e.Result.Message;
 
                 await HandleSessionError(e.Result.MessageCode, reason);
             }
