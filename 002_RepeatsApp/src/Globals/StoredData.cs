@@ -69,11 +69,11 @@ namespace RepeatsApp.Globals
             {
                 newSaveValue = "true";
 
-                Preferences.Set("newSave", newSaveValue);
-
                 await Instance.Load();
                 await Instance.Save();
                 Instance.ClearProperties();
+
+                Preferences.Set("newSave", newSaveValue);
             }
             else
             {
@@ -169,13 +169,15 @@ namespace RepeatsApp.Globals
 
         private async ValueTask Load()
         {
-            // Once any property exists, this expects DeviceID, PushKey, FriendlyName and
-            // StoredNotifications all to be present. A missing key throws KeyNotFoundException.
+            // Once any property exists, DeviceID, PushKey, FriendlyName and StoredNotifications
+            // are read from it; a missing key reads as null, so the rest is still moved.
+            string OldValue(string key) => Xamarin.Forms.Application.Current.Properties.TryGetValue(key, out var value) ? (string)value : null;
+
             if (Xamarin.Forms.Application.Current.Properties.Count != 0)
             {
-                DeviceDetails.DeviceId = (string)Xamarin.Forms.Application.Current.Properties["DeviceID"];
-                DeviceDetails.PushKey = (string)Xamarin.Forms.Application.Current.Properties["PushKey"];
-                DeviceDetails.FriendlyName = (string)Xamarin.Forms.Application.Current.Properties["FriendlyName"];
+                DeviceDetails.DeviceId = OldValue("DeviceID");
+                DeviceDetails.PushKey = OldValue("PushKey");
+                DeviceDetails.FriendlyName = OldValue("FriendlyName");
 
                 var storedUserData = await GetStoredUserData(true);
 
@@ -193,7 +195,7 @@ namespace RepeatsApp.Globals
                     Users = new ObservableCollection<LocalUser>();
                 }
 
-                var serialisedNotifications = (string)Xamarin.Forms.Application.Current.Properties["StoredNotifications"];
+                var serialisedNotifications = OldValue("StoredNotifications");
 
                 try
                 {
@@ -283,7 +285,9 @@ namespace RepeatsApp.Globals
                     }
                 }
 
-                serialisedUsers = Preferences.Get("StoredUsers", null);
+                serialisedUsers = isOld
+                    ? (string)Xamarin.Forms.Application.Current.Properties["StoredUsers"]
+                    : Preferences.Get("StoredUsers", null);
 
                 if (!string.IsNullOrWhiteSpace(serialisedUsers))
                 {
