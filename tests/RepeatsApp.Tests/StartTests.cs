@@ -55,8 +55,10 @@ namespace RepeatsApp.Tests
         public void VersionBelowTheMinimumShowsTheUpdatePage()
         {
             using var phone = new PhoneSession();
+            phone.Server.Store.Seed.MinVersion.ForEach(v => v.VersionNo = "0.9.10");
+            Assert.Contains("=== RegistrationSlidesV3", phone.Start());
             phone.Server.Store.Seed.MinVersion.ForEach(v => v.VersionNo = "99.0.0");
-            Assert.Contains("=== UpdateScreen", phone.Start());
+            Assert.Contains("=== UpdateScreen", phone.Restart());
             Assert.Contains("OPEN market://details", phone.Tap("Update Now"));
         }
     }

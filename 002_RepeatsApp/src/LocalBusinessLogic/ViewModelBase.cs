@@ -366,23 +366,18 @@ namespace RepeatsApp.LocalBusinessLogic
             // The first argument of OnPlatform is for the first platform, the other two for the
             // rest. The value must match how the service numbers platforms.
             var currentPlatform = GenericFunctions.OnPlatform(1, 0, 0);
-            // Dots are stripped so a version becomes an integer. For example "2.1.3" gives 213.
-            // Versions with different segment widths can compare wrongly, since "2.10.0" gives
-            // 2100. If no entry matches the platform, FirstOrDefault returns null and this throws.
+            // Versions are compared segment by segment as integers, so "2.10.0" is newer than
+            // "2.9.1". If no entry matches the platform, FirstOrDefault returns null and this throws.
             var minVersion =
-                Convert.ToInt32(
-                    e.Result.MinVersion.FirstOrDefault(b => b.Platform == currentPlatform).VersionNo.Replace(".",
-                        string.Empty));
+                e.Result.MinVersion.FirstOrDefault(b => b.Platform == currentPlatform).VersionNo;
             var latestVersion =
-                Convert.ToInt32(
-                    e.Result.LatestVersion.FirstOrDefault(b => b.Platform == currentPlatform).VersionNo.Replace(".",
-                        string.Empty));
+                e.Result.LatestVersion.FirstOrDefault(b => b.Platform == currentPlatform).VersionNo;
 
-            var currentVersion = Convert.ToInt32(SharedData.VersionNumber.Replace(".", string.Empty));
+            var currentVersion = SharedData.VersionNumber;
 
             // The update screen clears the navigation stack, and OnComplete is not raised, so
             // launch does not go on.
-            if (currentVersion < minVersion) //we have to update
+            if (CompareVersions(currentVersion, minVersion) < 0) //we have to update
             {
                 _ = MyNav.PushNewRootAsync(new NextPage(typeof(UpdateScreen)));
                 UserDialogs.Instance.HideLoading();
@@ -392,13 +387,30 @@ namespace RepeatsApp.LocalBusinessLogic
 
             // Being behind the latest version only sets a warning flag and does not block the
             // user.
-            if (currentVersion < latestVersion) SharedData.Instance.ShowVersionWarning = true;
+            if (CompareVersions(currentVersion, latestVersion) < 0) SharedData.Instance.ShowVersionWarning = true;
 
             UserDialogs.Instance.HideLoading();
             FinishAction("CheckVersion");
             // OnComplete is raised only after a version check that passes and only when the flow
             // began at launch.
             if (fromLaunch) OnComplete?.Invoke();
+        }
+
+        /// <summary>
+        ///     Compares two dotted version strings segment by segment; missing segments count as zero.
+        /// </summary>
+        private static int CompareVersions(string first, string second)
+        {
+            var a = first.Split('.');
+            var b = second.Split('.');
+            for (var i = 0; i < Math.Max(a.Length, b.Length); i++)
+            {
+                var x = i < a.Length ? Convert.ToInt32(a[i]) : 0;
+                var y = i < b.Length ? Convert.ToInt32(b[i]) : 0;
+                if (x != y) return x.CompareTo(y);
+            }
+
+            return 0;
         }
 
         /// <summary>
