@@ -16,11 +16,21 @@ namespace RepeatsApp.UI.Views.Order
             set { activeThreeDSecureNonce = value; }
         }
 
-        public ConfirmOrder()
+        bool redirectToPayment;
+
+        public ConfirmOrder() : this("", "")
         {
-            // This constructor never calls InitializeComponent. It removes this page without
-            // animation and pushes SelectPayment, so a user without card details picks a payment
-            // method first.
+            // Once this page appears, it removes itself without animation and pushes
+            // SelectPayment, so a user without card details picks a payment method first.
+            redirectToPayment = true;
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            if (!redirectToPayment)
+                return;
+            redirectToPayment = false;
             MyNav.PopSync(false);
             MyNav.PushSync(new NextPage(typeof(SelectPayment)));
         }
