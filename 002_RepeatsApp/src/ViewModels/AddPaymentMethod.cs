@@ -133,9 +133,9 @@ namespace RepeatsApp.ViewModels
 
         private void AddCard_OnClick()
         {
-            // A token that is still valid triggers a fresh token request, while an invalid one
-            // opens the drop-in with a null token.
-            if (BraintreeHelpers.IsTokenValid())
+            // A token that is no longer valid triggers a fresh token request, while a valid one
+            // opens the drop-in directly.
+            if (!BraintreeHelpers.IsTokenValid())
             {
                CreateTokenServiceCall();
 
@@ -144,7 +144,7 @@ namespace RepeatsApp.ViewModels
             {
                 if (AddressExists())
                 {
-                    DependencyService.Get<IBraintreeDropin>().CreateDropin(null, nextPage, BraintreeHelpers.Generate3DSecurePayload(null), Force3DS, ShowAlternatePayment);
+                    DependencyService.Get<IBraintreeDropin>().CreateDropin(SharedData.Instance.BraintreeToken.Item1, nextPage, BraintreeHelpers.Generate3DSecurePayload(null), Force3DS, ShowAlternatePayment);
                 }
             }
         }
