@@ -221,14 +221,14 @@ namespace RepeatsApp.ViewModels
             }
 
             // A new collection replaces the old one, so change notification is needed for the view
-            // to rebind. It is raised once per added item, and not at all when there are no
+            // to rebind. It is raised once after the items are added, even when there are no
             // results.
             SearchResults = new ObservableCollection<AddressListItem>();
             foreach (Address address in e.Result.Result)
             {
                 SearchResults.Add(new AddressListItem(address));
-                OnPropertyChanged(nameof(SearchResults));
             }
+            OnPropertyChanged(nameof(SearchResults));
             IsListVisible = true;
             UserDialogs.Instance.HideLoading();
             FinishAction(nameof(SearchAddresses));
