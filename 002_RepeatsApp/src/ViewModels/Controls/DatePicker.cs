@@ -56,7 +56,7 @@ namespace RepeatsApp.ViewModels.Controls
             {
                 // Changing a limit may make the picker clamp and push a new Date, so the next
                 // assignment is skipped as a load rather than reported.
-                this.dateLoaded = false;
+                this.dateLoaded = this.dateLoaded && this.date >= value;
                 this.minDate = value;
                 OnPropertyChanged(nameof(this.MinDate));
             }
@@ -66,7 +66,7 @@ namespace RepeatsApp.ViewModels.Controls
             get => this.maxDate;
             set
             {
-                this.dateLoaded = false;
+                this.dateLoaded = this.dateLoaded && this.date <= value;
                 this.maxDate = value;
                 OnPropertyChanged(nameof(this.MaxDate));
             }
