@@ -313,7 +313,7 @@ namespace RepeatsApp.ViewModels
         /// <summary>
         /// Enables Continue only when letterbox consent is answered and, if it is "Yes", the safe
         /// place is answered and, if that is "Yes", both the combo and free-text rules pass. Note
-        /// that SafeplaceOther is validated even when hidden.
+        /// that SafeplaceOther is validated only when visible.
         /// </summary>
         private bool IsValid()
         {
