@@ -93,8 +93,8 @@ namespace RepeatsApp.ViewModels
 
         private void ProcessPingComplete(PingCompletedEventArgs e)
         {
-            // When the ping fails, no session is started and nothing navigates away. The
-            // "Connecting..." loading dialog from start-up is left as it is.
+            // When the ping fails, no session is started. The "Connecting..." loading dialog from
+            // start-up is hidden and CantReachService is shown, as for any failed ping.
             if (e.Error == null)
             {
                 Tracking.Tracking.StartSession();
@@ -103,6 +103,11 @@ namespace RepeatsApp.ViewModels
                 // creates the temp session with it set.
                 CreateTempSession(SharedData.Instance.FirstRun);
                 SharedData.Instance.FirstRun = false;
+            }
+            else
+            {
+                UserDialogs.Instance.HideLoading();
+                MyNav.PushSync(new NextPage(typeof(UI.Views.CantReachService)));
             }
         }
 
