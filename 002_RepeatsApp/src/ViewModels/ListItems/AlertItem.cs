@@ -94,7 +94,7 @@ namespace RepeatsApp.ViewModels.ListItems
                 if (!value.IsActionURL && !string.IsNullOrWhiteSpace(value.Action))
                 {
                     nextPage = PushNotifications.GetPage(value.Action);
-                    hideLoading = SharedFunctions.Instance.GetHideLoading(nextPage.PageType);
+                    hideLoading = nextPage != null && SharedFunctions.Instance.GetHideLoading(nextPage.PageType);
                 }
 
                 // Any non-blank action shows the button, whether it is a page or a URL.
