@@ -57,7 +57,7 @@ namespace RepeatsApp.ViewModels.ListItems
             }.Contains(FullOrderItem.WMOStatus?.ToLower());
             // Falls back to the user's default address when the order has none or both Line1 and
             // Postcode are blank. This mutates the shared Order object, and FirstOrDefault can
-            // leave it null, which the Address* properties would then dereference.
+            // leave it null, in which case the Address* properties return null.
             if (FullOrderItem.DeliveryAddress == null || (string.IsNullOrWhiteSpace(FullOrderItem.DeliveryAddress.Line1) && string.IsNullOrWhiteSpace(FullOrderItem.DeliveryAddress.Postcode)))
             {
                 FullOrderItem.DeliveryAddress =
@@ -171,9 +171,9 @@ namespace RepeatsApp.ViewModels.ListItems
             NeedHelp.OnClick += NeedHelp_OnClick;
             NeedHelp.SetTracking(tracking, "NeedHelp");
 
-            // RequestStatus is lowercased without a null check here, unlike the similar test in
+            // RequestStatus is lowercased with a null check here, like the similar test in
             // the PrescriptionRecieved branch below.
-            if (new[] { "appliance contractor prescription", "appliance prescription rts for ostomed" }.Contains(FullOrderItem.RequestStatus.ToLower()))
+            if (new[] { "appliance contractor prescription", "appliance prescription rts for ostomed" }.Contains(FullOrderItem.RequestStatus?.ToLower()))
             {
                 CancelledMessage = "Processing your order";
             }
@@ -211,8 +211,8 @@ namespace RepeatsApp.ViewModels.ListItems
             {
                 CancelButton.IsVisible = false;
                 DeliveryImage = ImageSource.FromFile("Images/cancelled_order_status.svg");
-                DeliveryStatus = "ORDER " + FullOrderItem.RequestStatus.ToUpper();
-                DeliveryFluffText = "This request has been " + FullOrderItem.RequestStatus.ToLower() +
+                DeliveryStatus = "ORDER " + FullOrderItem.RequestStatus?.ToUpper();
+                DeliveryFluffText = "This request has been " + FullOrderItem.RequestStatus?.ToLower() +
                                    ", no further actions will be taken on this order.";
                 OrderIcon = ImageSource.FromFile("Images/medication_cancelled.svg");
             }
@@ -318,9 +318,9 @@ namespace RepeatsApp.ViewModels.ListItems
         public Color BackgroundColour { get; }
 
         public string OrderDate => FullOrderItem.CreationDate.ToLongDateString();
-        public string AddressLine1 => FullOrderItem.DeliveryAddress.Line1.Trim();
-        public string AddressCity => FullOrderItem.DeliveryAddress.City.Trim();
-        public string AddressPostcode => FullOrderItem.DeliveryAddress.Postcode.Trim();
+        public string AddressLine1 => FullOrderItem.DeliveryAddress?.Line1.Trim();
+        public string AddressCity => FullOrderItem.DeliveryAddress?.City.Trim();
+        public string AddressPostcode => FullOrderItem.DeliveryAddress?.Postcode.Trim();
 
         /// <summary>
         /// Formatted as pounds with the en-GB culture whatever the device culture is; a zero or
