@@ -76,6 +76,7 @@ namespace RepeatsApp.Tests
             Patients.SignIn(phone, remember: true);
             Menu(phone, "Contact preferences");
             phone.Run($"pick {phone.Find("(Contact Preference)")} Mobile Phone");
+            Assert.Contains("Please tell us your Preferred Contact Time.", phone.Tap("Save changes"));
             phone.Run($"pick {phone.Find("(Preferred Contact Time)")} PM");
             phone.Type("(Home Phone)", "01134960999");
             Assert.Contains("=== Dashboard", phone.Tap("Save changes"));

@@ -165,6 +165,11 @@ namespace RepeatsApp.ViewModels.Menu
                 retVal = false;
             }
 
+            if (PreferredContactTime.IsVisible && !PreferredContactTime.IsValid())
+            {
+                retVal = false;
+            }
+
             return retVal;
         }
 
