@@ -60,6 +60,7 @@ namespace RepeatsApp.ViewModels.Menu
             LoginCredentials = new LoginPin()
             {
                 Email = SharedData.Instance.CurrentUserCredentials.Email,
+                DateOfBirth = SharedData.Instance.CurrentUserCredentials.DateOfBirth,
                 DeviceDetails = StoredData.Instance.DeviceDetails.GetRemoteDeviceInfo()
             };
 
