@@ -271,6 +271,7 @@ namespace RepeatsApp.ViewModels.Menu
 
             if (!IsValid())
             {
+                FinishAction(nameof(Save_OnClick));
                 return;
             }
 
