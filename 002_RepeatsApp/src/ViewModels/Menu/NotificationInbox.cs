@@ -38,10 +38,6 @@ namespace RepeatsApp.ViewModels.Menu
             ScreenHeader.SubTitle = "Here you can view all your messages.";
             ScreenHeader.MyNav.NavTracking = tracking;
 
-            // Subscribed once for the whole screen; the handler unsubscribes itself only when the
-            // outstanding status updates fall back to zero.
-            serviceClient.UpdateNotificationStatusCompleted += ServiceClient_UpdateNotificationStatusCompleted;
-
             GetNotifications();
 
             tracking.TrackView("/account/notification-inbox");
@@ -129,10 +125,14 @@ namespace RepeatsApp.ViewModels.Menu
 
                 // Only unseen items are sent back. waitingCount counts the outstanding update
                 // calls, so three unseen messages give three requests and the counter reaches 0
-                // after the third reply.
+                // after the third reply. The status handler is attached when the first update is
+                // sent and unsubscribes itself when the outstanding updates fall back to zero.
                 if (!item.IsSeen)
                 {
-                    waitingCount++;
+                    if (waitingCount++ == 0)
+                    {
+                        serviceClient.UpdateNotificationStatusCompleted += ServiceClient_UpdateNotificationStatusCompleted;
+                    }
                     item.IsSeen = true;
                     serviceClient.UpdateNotificationStatusAsync(SharedData.Instance.GetSecurity(), item);
                 }
