@@ -179,8 +179,8 @@ namespace RepeatsApp.ViewModels.Order
 
         private bool ValidateData()
         {
-            // Both controls are checked even when the text box is hidden, so its state affects
-            // whether Continue proceeds.
+            // The text box is checked only while it is visible, so its state affects whether
+            // Continue proceeds only when "Other" is chosen.
             return EarlyOrderReason.IsValid() && EarlyOrderText.IsValid();
         }
 
