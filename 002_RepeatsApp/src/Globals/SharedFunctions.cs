@@ -215,8 +215,8 @@ namespace RepeatsApp.Globals
         /// <summary>
         /// Carries InBasket over from the current list onto each returned item. Matching tries
         /// ItemGuid first, then DmdCode (non-blank on both sides), then the first item with an
-        /// equal Dosage. Every returned item is kept even without a match, and current items
-        /// missing from the result are dropped.
+        /// equal Description and Dosage. Every returned item is kept even without a match, and
+        /// current items missing from the result are dropped.
         /// </summary>
         public void RefreshRepeatsListForExemptions(UpdateIsExemptCompletedEventArgs e)
         {
@@ -250,7 +250,7 @@ namespace RepeatsApp.Globals
 
                 repeat = SharedData.Instance
                     .CurrentUser.MyRepeatItems
-                    .FirstOrDefault(b => b.Dosage == myRepeat.Dosage);
+                    .FirstOrDefault(b => b.Description == myRepeat.Description && b.Dosage == myRepeat.Dosage);
 
                 if (repeat != null)
                 {

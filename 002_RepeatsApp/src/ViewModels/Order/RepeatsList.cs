@@ -371,9 +371,9 @@ namespace RepeatsApp.ViewModels.Order
             foreach (var myRepeat in e.Result.Result)
             {
                 // The server list replaces the local one, but the basket choices are carried over.
-                // Items are matched by ItemGuid first, then by a non-blank DmdCode, then by Dosage
-                // alone. The Dosage match takes the first item with an equal dosage, so two
-                // different items with the same dosage can share a basket state.
+                // Items are matched by ItemGuid first, then by a non-blank DmdCode, then by
+                // Description and Dosage together. The last match takes the first item with an
+                // equal description and dosage.
                 var existing = SharedData.Instance.CurrentUser.MyRepeatItems.FirstOrDefault(b => b.ItemGuid == myRepeat.ItemGuid);
 
                 if (existing == null && !string.IsNullOrWhiteSpace(myRepeat.DmdCode))
@@ -383,7 +383,7 @@ namespace RepeatsApp.ViewModels.Order
 
                 if (existing == null)
                 {
-                    existing = SharedData.Instance.CurrentUser.MyRepeatItems.FirstOrDefault(b => b.Dosage == myRepeat.Dosage);
+                    existing = SharedData.Instance.CurrentUser.MyRepeatItems.FirstOrDefault(b => b.Description == myRepeat.Description && b.Dosage == myRepeat.Dosage);
                 }
 
                 if (existing != null)
