@@ -222,8 +222,8 @@ namespace RepeatsApp.ViewModels.Order
             {
                 tracking.TrackEvent(new EventData("order", "card-selected"));
 
-                // Verification runs only with a valid client token; if there is none, nothing
-                // further happens here and the loading dialog remains.
+                // Verification runs only with a valid client token; if there is none, a new token
+                // is requested and the loading dialog closes once it arrives.
                 if (BraintreeHelpers.IsTokenValid())
                 {
                     // Uses the freshly rebuilt list, so the server's new default is the card that
@@ -233,6 +233,8 @@ namespace RepeatsApp.ViewModels.Order
 
                     DependencyService.Get<IBraintreeDropin>().SecureVerify(SharedData.Instance.BraintreeToken.Item1, nonceEncrypted, BraintreeHelpers.Generate3DSecurePayload(nonceEncrypted), false);
                 }
+                else
+                    CreateTokenServiceCall();
             }
             else
                 UserDialogs.Instance.HideLoading();
