@@ -200,6 +200,9 @@ namespace RepeatsApp.Tests
             Assert.Contains("Passwords do not match.", screen);
             Assert.Contains("=== ChangePassword", screen);
             Assert.Equal(hash, account.PasswordHash);
+            phone.Type("New Password", "NEWPASSW0RD!");
+            phone.Type("Confirm Password", "NEWPASSW0RD!");
+            Assert.Contains("=== Dashboard", phone.Tap("Update Password"));
         }
     }
 }

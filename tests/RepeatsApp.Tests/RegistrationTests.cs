@@ -67,6 +67,10 @@ namespace RepeatsApp.Tests
             phone.Type("Confirm Password", "Bluebell7!Y");
             Assert.Contains("Passwords do not match.", phone.Tap("Continue"));
             Assert.Contains("=== Register", phone.Screen);
+            // The rule asks for no lowercase letter, in either box.
+            phone.Type("(Password)", "BLUEBELL7!X");
+            phone.Type("Confirm Password", "BLUEBELL7!X");
+            Assert.Contains("=== SurgerySearch", phone.Tap("Continue"));
         }
 
         [Fact]

@@ -49,8 +49,8 @@ namespace RepeatsApp.ViewModels.Menu
         };
 
         /// <summary>
-        /// The new password must have a lowercase letter, an uppercase letter and one character
-        /// from the class set, and be 10 to 200 characters long.
+        /// This needs 10 to 200 characters with no whitespace, at least one digit, one uppercase
+        /// letter and one symbol from !@#$%^&amp;*(), as PasswordInfo says.
         /// </summary>
         public TextBox NewPassword { get; set; } = new TextBox("New Password")
         {
@@ -58,14 +58,12 @@ namespace RepeatsApp.ViewModels.Menu
             ValidationRules = new List<IValidation>
             {
                 new IsNotEmpty(""),
-                new IsCustomRegMatch(new Regex(@"^(?=.*[a-z])(?=.*[A-Z])(?=.*[@#$%^&-+=()0-9]).{10,200}$"),"")
+                new IsCustomRegMatch(new Regex(@"^(?=.{10,200}$)(?=.*\d)(?=.*[!@#$%^&*()])(?=.*[A-Z])\S+$"),"")
             }
         };
 
         /// <summary>
-        /// The confirm box uses a different rule: a digit, a symbol from !@#$%^&amp;*(), an
-        /// uppercase letter, 10 to 200 characters and no whitespace. Because the texts must also be
-        /// equal, a password has to satisfy both patterns.
+        /// The confirm box uses the same pattern as NewPassword; the texts must also be equal.
         /// </summary>
         public TextBox ConfirmPassword { get; set; } = new TextBox("Confirm Password")
         {

@@ -114,8 +114,8 @@ namespace RepeatsApp.ViewModels.Registration
         };
 
         /// <summary>
-        /// The confirm field has its own pattern. Matching the two fields is checked separately in
-        /// ValidateData.
+        /// The confirm field uses the same pattern as Password. Matching the two fields is checked
+        /// separately in ValidateData.
         /// </summary>
         public TextBox PasswordConfirm { get; set; } = new TextBox("Confirm Password")
         {
@@ -123,7 +123,7 @@ namespace RepeatsApp.ViewModels.Registration
             ValidationRules = new List<IValidation>
             {
                 new IsNotEmpty(""),
-                new IsCustomRegMatch(new Regex(@"^(?=.*[a-z])(?=.*[A-Z])(?=.*[@#$%^&-+=()0-9]).{10,200}$"), "")
+                new IsCustomRegMatch(new Regex(@"^(?=.{10,200}$)(?=.*\d)(?=.*[!@#$%^&*()])(?=.*[A-Z])\S+$"), "")
             }
         };
 
