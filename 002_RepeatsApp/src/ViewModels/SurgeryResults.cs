@@ -125,7 +125,6 @@ namespace RepeatsApp.ViewModels
    else if(nextPage.PageType == typeof(SurgeryDetails))
    {
     SaveSurgeryCall(sender.FullSurgeryItem);
-    SharedData.Instance.CurrentUser.MyDetails.MySurgery = sender.FullSurgeryItem;
    }
    else
    {
