@@ -228,12 +228,12 @@ namespace RepeatsApp.LocalBusinessLogic
 
                 switch (myIntValue)
                 {
-                    // Codes 10002 and 10003 are session errors. They are handed to
+                    // Expired and deactivated sessions are session errors. They are handed to
                     // HandleSessionError, with no alert shown and nothing tracked.
-                    case 10003:
+                    case (int)ErrorCodes.SessionAuthExpired:
                         SharedFunctions.Instance.HandleSessionError(myIntValue);
                         return;
-                    case 10002:
+                    case (int)ErrorCodes.SessionAuthDeactivated:
                         SharedFunctions.Instance.HandleSessionError(myIntValue);
                         return;
                 }

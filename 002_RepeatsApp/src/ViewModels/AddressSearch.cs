@@ -194,9 +194,9 @@ namespace RepeatsApp.ViewModels
                 return;
             }
 
-            // Codes 10002 and 10003 are treated as an expired session: the user is asked to retry
+            // Deactivated and expired sessions are treated alike: the user is asked to retry
             // and a temp session is created (after the error releases the action, which would block it).
-            if (e.Result.MessageCode == 10003 || e.Result.MessageCode == 10002)
+            if (e.Result.MessageCode == (int)ErrorCodes.SessionAuthExpired || e.Result.MessageCode == (int)ErrorCodes.SessionAuthDeactivated)
             {
                 TriggerError("Address Lookup Service Error", "Session expired, please try again.", "-1",
                     nameof(SearchAddresses));
@@ -278,7 +278,7 @@ namespace RepeatsApp.ViewModels
                 return;
             }
 
-            if (e.Result.MessageCode == 10003 || e.Result.MessageCode == 10002)
+            if (e.Result.MessageCode == (int)ErrorCodes.SessionAuthExpired || e.Result.MessageCode == (int)ErrorCodes.SessionAuthDeactivated)
             {
                 CreateTempSession(false);
                 TriggerError("Full Address Lookup Service Error", "Session expired, please try again.", "-1",

@@ -124,7 +124,7 @@ namespace RepeatsApp.ViewModels
    {
     TriggerError("Surgery Lookup Service Error", "No results returned", "-1", "SearchSurgeries");
    }
-   else if(e.Result.MessageCode == 10003 || e.Result.MessageCode == 10002)
+   else if(e.Result.MessageCode == (int)ErrorCodes.SessionAuthExpired || e.Result.MessageCode == (int)ErrorCodes.SessionAuthDeactivated)
    {
     TriggerError("Surgery Lookup Service Error", "Session expired, please try again.", "-1", "SearchSurgeries");
     CreateTempSession(false);

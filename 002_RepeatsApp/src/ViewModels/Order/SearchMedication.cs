@@ -214,7 +214,7 @@ namespace RepeatsApp.ViewModels.Order
                 TriggerError("Medication Lookup Service Error", "No results returned", "-1",
                     nameof(SearchMeds));
             }
-            else if (e.Result.MessageCode == 10003 || e.Result.MessageCode == 10002)
+            else if (e.Result.MessageCode == (int)ErrorCodes.SessionAuthExpired || e.Result.MessageCode == (int)ErrorCodes.SessionAuthDeactivated)
             {
                 TriggerError("Medication Lookup Service Error", "Session expired, please try again.",
                     e.Result.MessageCode.ToString(), nameof(SearchMeds));

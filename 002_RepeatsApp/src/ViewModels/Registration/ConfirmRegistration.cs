@@ -249,7 +249,7 @@ namespace RepeatsApp.ViewModels.Registration
 
             // These two codes are treated as an expired session: a new temporary session is
             // created and the patient is asked to try again.
-            if (e.Result.MessageCode == 10003 || e.Result.MessageCode == 10002)
+            if (e.Result.MessageCode == (int)ErrorCodes.SessionAuthExpired || e.Result.MessageCode == (int)ErrorCodes.SessionAuthDeactivated)
             {
                 TriggerError("Address Lookup Service Error", "Session expired, please try again.", "-1", nameof(Submit_OnClick));
                 CreateTempSession(false);

@@ -130,9 +130,9 @@ namespace RepeatsApp.ViewModels.Registration
                 TriggerError("Create Account Error", "No results returned", "-1", nameof(Submit_OnClick));
                 return;
             }
-            // Codes 10002 and 10003 are treated as an expired session: a fresh temporary session
+            // Deactivated and expired sessions are treated alike: a fresh temporary session
             // is created so the patient can tap again without restarting registration.
-            if (e.Result.MessageCode == 10003 || e.Result.MessageCode == 10002)
+            if (e.Result.MessageCode == (int)ErrorCodes.SessionAuthExpired || e.Result.MessageCode == (int)ErrorCodes.SessionAuthDeactivated)
             {
                 CreateTempSession(false);
                 TriggerError("Address Lookup Service Error", "Session expired, please try again.", "-1", nameof(Submit_OnClick));

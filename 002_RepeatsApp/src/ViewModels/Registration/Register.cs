@@ -515,8 +515,8 @@ namespace RepeatsApp.ViewModels.Registration
             // Either of these two message codes is treated as an expired session. A new temporary
             // session is created and the user is asked to retry. The details are not saved and the
             // page does not navigate.
-            if (e.Result.MessageCode == 10003 ||
-                e.Result.MessageCode == 10002)
+            if (e.Result.MessageCode == (int)ErrorCodes.SessionAuthExpired ||
+                e.Result.MessageCode == (int)ErrorCodes.SessionAuthDeactivated)
             {
                 TriggerError("Email In Use Check Error", "Session expired, please try again.", "-1", nameof(CheckEmailInUse));
                 CreateTempSession(false);
@@ -627,8 +627,8 @@ namespace RepeatsApp.ViewModels.Registration
                 return;
             }
 
-            if (e.Result.MessageCode == 10003 ||
-                e.Result.MessageCode == 10002)
+            if (e.Result.MessageCode == (int)ErrorCodes.SessionAuthExpired ||
+                e.Result.MessageCode == (int)ErrorCodes.SessionAuthDeactivated)
             {
                 TriggerError("How Did You Hear About Us Options Error", "Session expired, please try again.", "-1",
                     nameof(GetHowHearOptions));
