@@ -13,7 +13,7 @@ namespace RepeatsApp
 		public App()
 		{
 			InitializeComponent();
-            // App.2.xaml.cs builds the fonts, colours and styles the pages read; the keys of
+            // App.Resources.cs builds the fonts, colours and styles the pages read; the keys of
             // App.xaml itself stay first.
             var appResources = Resources;
             InitializeResources();

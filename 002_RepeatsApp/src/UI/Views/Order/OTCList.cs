@@ -227,7 +227,7 @@ namespace RepeatsApp.UI.Views.Order
             });
         }
 
-        // The four carousels of OTCList.2 show the same product card.
+        // The four carousels of OTCList.Layout show the same product card.
         object LoadRecommendedItemTemplate() => LoadDataTemplate().CreateContent();
         object LoadSeasonalItemTemplate() => LoadDataTemplate().CreateContent();
         object LoadOfferItemTemplate() => LoadDataTemplate().CreateContent();

@@ -48,7 +48,7 @@ namespace RepeatsApp.UI.Views.Order
             });
         }
 
-#if REPEATS_OTHER_VERSION // left out: repeats FindStaticResource of ConfirmOrder.3 (CS0111)
+#if REPEATS_OTHER_VERSION // left out: repeats FindStaticResource of ConfirmOrder.OrderItemView (CS0111)
         /// <summary>
         /// Page resources take precedence over application resources with the same key; a key found
         /// in neither gives null.

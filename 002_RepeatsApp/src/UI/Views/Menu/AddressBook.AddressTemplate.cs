@@ -21,7 +21,7 @@ namespace RepeatsApp.UI.Views.Menu
 #endif
 
         /// <summary>
-        /// The row template AddressBook.2's InitializeComponent loads: each row is one CreateAddressView.
+        /// The row template AddressBook.Layout's InitializeComponent loads: each row is one CreateAddressView.
         /// </summary>
         private class AddressTemplateLoader
         {
