@@ -8,7 +8,7 @@ namespace RepeatsApp.UI.Views.Order
 {
     public partial class OTCList : DisposablePage
     {
-        sealed partial class jy
+        sealed partial class ProductTileTemplate
         {
             internal object LoadDataTemplate()
             {
