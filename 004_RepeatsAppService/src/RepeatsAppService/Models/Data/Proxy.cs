@@ -1,4 +1,4 @@
-#if REPEATS_PROXY_FAMILY_P // left out: an older proxy generation (Repeats.RepeatsAppService.* XML names) whose contracts clash with the ones built, a duplicate IRepeatsAppSrv, and the client attributes (kept once on src/RepeatsAppSrvClient.cs); only the client part below is built
+#if REPEATS_PROXY_FAMILY_P // left out: an older proxy generation (Repeats.RepeatsAppService.* XML names) whose contracts clash with the ones built, a duplicate IRepeatsAppSrv, and the client attributes (kept once on src/RepeatsAppService/RepeatsAppSrvClient.cs); only the client part below is built
 namespace RepeatsAppService.Models.Data {
     using System.Runtime.Serialization;
     using System;

@@ -3,7 +3,7 @@
 namespace RepeatsAppService {
     
     
-#if REPEATS_DUPLICATE_ATTRIBUTES // left out: the class attributes are kept once, on src/RepeatsAppSrvClient.cs (CS0579 on a partial class)
+#if REPEATS_DUPLICATE_ATTRIBUTES // left out: the class attributes are kept once, on src/RepeatsAppService/RepeatsAppSrvClient.cs (CS0579 on a partial class)
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
 #endif
