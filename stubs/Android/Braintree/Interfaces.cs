@@ -1,4 +1,4 @@
-// Stands in for the Braintree Android SDK's listener interfaces that 001_Interfaces does not hold
+// Stands in for the Braintree Android SDK's listener interfaces that Naxam.Braintree.Droid does not hold
 // (com.braintreepayments.api.interfaces.BraintreeListener and ThreeDSecureLookupListener).
 using Android.Runtime;
 using Java.Interop;
