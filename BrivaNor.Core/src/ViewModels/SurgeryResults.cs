@@ -256,8 +256,8 @@ namespace RepeatsApp.ViewModels
     {
      // The search and results pages are removed so going back from the details page skips past
      // them.
-     List<Type> list = new List<Type> { typeof(UI.Views.SurgeryResults), typeof(UI.Views.SurgerySearch) };
-     MyNav.ReplacePages(nextPage, list, false, true, true);
+     List<Type> pagesToRemove = new List<Type> { typeof(UI.Views.SurgeryResults), typeof(UI.Views.SurgerySearch) };
+     MyNav.ReplacePages(nextPage, pagesToRemove, false, true, true);
     }
     else
     {

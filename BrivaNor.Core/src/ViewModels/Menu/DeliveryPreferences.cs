@@ -307,13 +307,13 @@ namespace RepeatsApp.ViewModels.Menu
             UserDialogs.Instance.HideLoading();
             // After a successful save this page is replaced by a new next page (the one below was
             // disposed), so going back does not return to the form.
-            var nextPages =
+            var pagesToRemove =
                 new List<Type>
                 {
                     typeof(UI.Views.Menu.DeliveryPreferences),                    
                 };
 
-            MyNav.ReplacePages(nextPage, nextPages, false, true);
+            MyNav.ReplacePages(nextPage, pagesToRemove, false, true);
             FinishAction(nameof(Save_OnClick));
         }
 

@@ -50,8 +50,8 @@ namespace RepeatsApp.ViewModels.Menu
             // before any lists are filled.
             if (!SharedData.Instance.CurrentUser.MyExemptions.Any(b => !b.IsExpired && !b.IsDeleted))
             {
-                var removepages = new List<System.Type> { typeof(RepeatsApp.UI.Views.Menu.ExemptionList) };
-                MyNav.ReplacePages(new NextPage(typeof(RepeatsApp.UI.Views.AddExemption), new NextPage(typeof(RepeatsApp.UI.Views.Menu.ExemptionList))), removepages, false, true, true);
+                var pagesToRemove = new List<System.Type> { typeof(RepeatsApp.UI.Views.Menu.ExemptionList) };
+                MyNav.ReplacePages(new NextPage(typeof(RepeatsApp.UI.Views.AddExemption), new NextPage(typeof(RepeatsApp.UI.Views.Menu.ExemptionList))), pagesToRemove, false, true, true);
                 return;
             }
 

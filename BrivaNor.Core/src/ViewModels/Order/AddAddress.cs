@@ -343,8 +343,8 @@ namespace RepeatsApp.ViewModels.Order
 
             // Drops the edit and search pages from the stack, so back from the next page skips
             // them.
-            var clr = new List<Type> { typeof(UI.Views.Order.AddAddress), typeof(UI.Views.AddressSearch) };
-            MyNav.ReplacePages(nextPage, clr, false, true);
+            var pagesToRemove = new List<Type> { typeof(UI.Views.Order.AddAddress), typeof(UI.Views.AddressSearch) };
+            MyNav.ReplacePages(nextPage, pagesToRemove, false, true);
 
             FinishAction("GetAddressList");
         }
