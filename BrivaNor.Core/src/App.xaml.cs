@@ -21,7 +21,6 @@ namespace RepeatsApp
             Resources = appResources;
 
             CachedImage.FixedOnMeasureBehavior = true;
-            CachedImage.FixedOnMeasureBehavior = true;
         }
 
         public static bool IsLoaded { get; set; }

@@ -442,9 +442,9 @@ namespace RepeatsApp
         {
             // Only pages implementing IDisposablePage are disposed. The result tells whether
             // Dispose ran.
-            if (page is IDisposablePage)
+            if (page is IDisposablePage disposablePage)
             {
-                ((IDisposablePage)page).Dispose();
+                disposablePage.Dispose();
                 return true;
             }
             return false;

@@ -21,7 +21,7 @@ namespace RepeatsApp.Droid.NativeCode
                 var card = (Com.Braintreepayments.Api.Models.CardNonce)nonceData;
                 // Only a liability-shifted 3-D Secure result proceeds to payment; any other
                 // outcome shows the 3-D Secure error instead.
-                if (((Com.Braintreepayments.Api.Models.CardNonce)nonceData).ThreeDSecureInfo.IsLiabilityShifted)
+                if (card.ThreeDSecureInfo.IsLiabilityShifted)
                 {
                     // Twelve asterisks plus the last four, so "1234" becomes "************1234";
                     // no expiry is read from the nonce.
@@ -37,9 +37,9 @@ namespace RepeatsApp.Droid.NativeCode
                     // needs at least two pages there.
                     int selectPaymentLocation = MyNav.Instance.Navigation.NavigationStack.Count - 2;
 
-                    if (MyNav.Instance.Navigation.NavigationStack[selectPaymentLocation] is UI.Views.Order.SelectPayment)
+                    if (MyNav.Instance.Navigation.NavigationStack[selectPaymentLocation] is UI.Views.Order.SelectPayment selectPayment)
                     {
-                        (MyNav.Instance.Navigation.NavigationStack[selectPaymentLocation] as UI.Views.Order.SelectPayment).ProceedWithPayment(nonceData.Nonce, cardInfo);
+                        selectPayment.ProceedWithPayment(nonceData.Nonce, cardInfo);
                     }
                 }
                 else
@@ -66,8 +66,7 @@ namespace RepeatsApp.Droid.NativeCode
                 // empty string.
                 if (((Com.Braintreepayments.Api.Models.CardNonce)nonceData).ThreeDSecureInfo.IsLiabilityShifted)
                 {
-                    ((UI.Views.Order.SelectPayment) (MyNav.Instance.CurrentPage)).ProceedWithPayment((string)
-                        (nonceData.Nonce != null ? nonceData.Nonce : ""), "");
+                    ((UI.Views.Order.SelectPayment) (MyNav.Instance.CurrentPage)).ProceedWithPayment(nonceData.Nonce ?? "", "");
                 }
                 else
                 {

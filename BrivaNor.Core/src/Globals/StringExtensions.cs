@@ -15,11 +15,7 @@ namespace RepeatsApp.Globals
                 return false;
             }
 
-            var stringTypes = args;
-
-            var valueExists = stringTypes.Any(x => value.Contains(x));
-
-            return valueExists;
+            return args.Any(x => value.Contains(x));
         }
 
         /// <summary>
@@ -33,11 +29,7 @@ namespace RepeatsApp.Globals
                 return false;
             }
 
-            var stringTypes = args;
-
-            var valueExists = stringTypes.Any(x => value.Equals(x));
-
-            return valueExists;
+            return args.Any(x => value.Equals(x));
         }
     }
 }

@@ -68,8 +68,7 @@ namespace RepeatsApp.ViewModels.ListItems
                 var orderDate = FullItem.IssueCommentDate ?? default(DateTime);
                 // Business days already passed are subtracted, for example 7 minus 3 gives 4 days
                 // left.
-                int completeDeliveryTime = DeliveryTime - orderDate.BusinessDaysUntil(DateTime.Now);
-                return completeDeliveryTime;
+                return DeliveryTime - orderDate.BusinessDaysUntil(DateTime.Now);
             }
         }
 

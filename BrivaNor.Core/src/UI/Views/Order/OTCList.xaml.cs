@@ -52,12 +52,11 @@ namespace RepeatsApp.UI.Views.Order
         {
             // InitializeComponent runs before MyViewModel is assigned in both constructors, so a
             // scroll event raised while the view is first laid out can arrive with no ViewModel
-            // yet; the check skips saving in that case. The cast goes through object so it
-            // compiles whatever type MyViewModel is declared as; a ViewModel of another type
-            // throws InvalidCastException.
+            // yet; the check skips saving in that case. A ViewModel of another type throws
+            // InvalidCastException.
             if (MyViewModel != null)
             {
-                ((OTCListViewModel)(object)MyViewModel)
+                ((OTCListViewModel)MyViewModel)
                     .LastRecommendedScrollPosition = recommendedCarouselArgs.LastVisibleItemIndex;
             }
         }
@@ -75,7 +74,7 @@ namespace RepeatsApp.UI.Views.Order
             // puts that item at the trailing edge. For example, items 3 to 5 showing saves 5.
             if (MyViewModel != null)
             {
-                ((OTCListViewModel)(object)MyViewModel)
+                ((OTCListViewModel)MyViewModel)
                     .LastSeasonalScrollPosition = seasonalCarouselArgs.LastVisibleItemIndex;
             }
         }
@@ -93,7 +92,7 @@ namespace RepeatsApp.UI.Views.Order
             // is saved until a ViewModel is set.
             if (MyViewModel != null)
             {
-                ((OTCListViewModel)(object)MyViewModel)
+                ((OTCListViewModel)MyViewModel)
                     .LastOffersScrollPosition = offersCarouselArgs.LastVisibleItemIndex;
             }
         }
@@ -111,7 +110,7 @@ namespace RepeatsApp.UI.Views.Order
             // never overwrite one another.
             if (MyViewModel != null)
             {
-                ((OTCListViewModel)(object)MyViewModel)
+                ((OTCListViewModel)MyViewModel)
                     .LastHealthScrollPosition = healthCarouselArgs.LastVisibleItemIndex;
             }
         }
