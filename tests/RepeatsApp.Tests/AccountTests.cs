@@ -2,7 +2,7 @@ using Xunit;
 
 namespace RepeatsApp.Tests
 {
-    // J35-J36: personal details; view or change the GP surgery, through the side menu.
+    // Personal details; view or change the GP surgery, through the side menu.
     public class AccountTests
     {
         static PhoneSession SignedIn()

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace RepeatsApp.Tests
 {
-    // J23-J25: choose the delivery address at checkout, find an address by postcode, manage the address book.
+    // Choose the delivery address at checkout, find an address by postcode, manage the address book.
     public class AddressTests
     {
         // On AddressSearch: "LS1" gives one "Find" group a street, Bond Court's opens its addresses, number 3 is confirmed.

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace RepeatsApp.Tests
 {
-    // J21-J22: add, edit, view and delete an NHS prescription exemption.
+    // Add, edit, view and delete an NHS prescription exemption.
     public class ExemptionTests
     {
         // A type's switch is the item printed just before its description.

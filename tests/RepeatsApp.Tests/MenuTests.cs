@@ -2,7 +2,7 @@ using Xunit;
 
 namespace RepeatsApp.Tests
 {
-    // J39-J40: share the service and rate the app; the side menu, its links and logout.
+    // Share the service and rate the app; the side menu, its links and logout.
     public class MenuTests
     {
         [Fact]

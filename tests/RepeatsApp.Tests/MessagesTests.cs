@@ -3,7 +3,7 @@ using Xunit;
 
 namespace RepeatsApp.Tests
 {
-    // J31-J33: read messages; push settings per device and forget a device; receive or tap a push.
+    // Read messages; push settings per device and forget a device; receive or tap a push.
     public class MessagesTests
     {
         [Fact]

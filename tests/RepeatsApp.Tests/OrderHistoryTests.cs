@@ -10,7 +10,7 @@ using Xunit;
 
 namespace RepeatsApp.Tests
 {
-    // J37-J38: track, cancel or re-time an order; split a delayed order, from the dashboard's Order status tile.
+    // Track, cancel or re-time an order; split a delayed order, from the dashboard's Order status tile.
     public class OrderHistoryTests
     {
         /// <summary>An order made on 3 March 2025 of the seed's medicines (by index); one awaiting stock makes it delayed.</summary>

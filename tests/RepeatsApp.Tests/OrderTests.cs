@@ -7,7 +7,7 @@ using Xunit;
 
 namespace RepeatsApp.Tests
 {
-    // J12-J15: the dashboard, ordering repeats, adding and deleting a repeat, a CCG-restricted surgery.
+    // The dashboard, ordering repeats, adding and deleting a repeat, a CCG-restricted surgery.
     public class OrderTests
     {
         const int Paracetamol = 101, Amlodipine = 102, Warfarin = 105, Lithium = 106;

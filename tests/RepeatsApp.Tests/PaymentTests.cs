@@ -2,7 +2,7 @@ using Xunit;
 
 namespace RepeatsApp.Tests
 {
-    // J17-J20: say whether you pay, add a card, pay with a verified saved card, manage saved cards.
+    // Say whether you pay, add a card, pay with a verified saved card, manage saved cards.
     public class PaymentTests
     {
         const string Visa = "tok-visa-1111-12/29,1111,Visa,true";

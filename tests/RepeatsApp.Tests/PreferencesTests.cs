@@ -5,7 +5,7 @@ using Xunit;
 
 namespace RepeatsApp.Tests
 {
-    // J26-J30: delivery, contact and marketing preferences; sign-in method and PIN; change password.
+    // Delivery, contact and marketing preferences; sign-in method and PIN; change password.
     public class PreferencesTests
     {
         // The number of the last item on the screen whose line holds the text (the second Yes, the last Edit).

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace RepeatsApp.Tests
 {
-    // J9-J11: the intro slides, registering an account, registering interest (no EPS at the surgery).
+    // The intro slides, registering an account, registering interest (no EPS at the surgery).
     public class RegistrationTests
     {
         const string Strong = "Bluebell7!X";

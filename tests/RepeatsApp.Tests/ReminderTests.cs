@@ -5,7 +5,7 @@ using Xunit;
 
 namespace RepeatsApp.Tests
 {
-    // J34: re-order reminders and re-order frequency.
+    // Re-order reminders and re-order frequency.
     public class ReminderTests
     {
         [Fact]

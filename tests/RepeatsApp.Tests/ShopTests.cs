@@ -2,7 +2,7 @@ using Xunit;
 
 namespace RepeatsApp.Tests
 {
-    // J16: shop (over-the-counter) items added to an order.
+    // Shop (over-the-counter) items added to an order.
     public class ShopTests
     {
         // An exempt patient with one repeat and a saved card (shop items are paid for), at the shop.

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace RepeatsApp.Tests
 {
-    // J5-J8: sign in, reset a password, re-authenticate, log out.
+    // Sign in, reset a password, re-authenticate, log out.
     public class SignInTests
     {
         [Fact]

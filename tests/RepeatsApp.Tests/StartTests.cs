@@ -5,7 +5,7 @@ using Xunit;
 
 namespace RepeatsApp.Tests
 {
-    // J1-J4: start the app and be routed.
+    // Start the app and be routed.
     public class StartTests
     {
         [Fact]
