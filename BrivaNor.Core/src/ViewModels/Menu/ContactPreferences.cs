@@ -165,7 +165,7 @@ namespace RepeatsApp.ViewModels.Menu
                 retVal = false;
             }
 
-            if (PreferredContactTime.IsVisible && !PreferredContactTime.IsValid())
+            if (!PreferredContactTime.IsValid())
             {
                 retVal = false;
             }
