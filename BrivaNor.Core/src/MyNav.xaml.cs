@@ -211,7 +211,7 @@ namespace RepeatsApp
         public static void RemovePage(Type pageToRemove)
         {
             var page = FindPage(pageToRemove);
-            RemovePage(page.page, page.isModal);
+            if (page.page != null) RemovePage(page.page, page.isModal);
         }
 
         public static void ReplacePages(NextPage newPage, List<Type> pagesToRemove, bool allowMultiple = false, bool replace = false, bool hideLoading = true)
@@ -223,7 +223,7 @@ namespace RepeatsApp
 
             // All stack work runs on the main thread, and this method returns before that work is
             // done.
-            Device.BeginInvokeOnMainThread(() =>
+            Device.BeginInvokeOnMainThread(async () =>
             {
                 //Prepare page for push
                 Page page = InitalisePage(newPage, allowMultiple, replace);
@@ -251,11 +251,16 @@ namespace RepeatsApp
                     }
                 }
 
-                //Insert the page before that index item
-                Page previousTop = Instance.Navigation.NavigationStack[firstIndex];
-                // The new page goes under the first page to remove, giving [Root, A, New, B, C].
-                // Two pops then leave New on top.
-                Instance.Navigation.InsertPageBefore(page, previousTop);
+                //Insert the page before that index item, or push it when none of them is on the stack
+                if (numsInRemove == 0)
+                    await Instance.Navigation.PushAsync(page, true);
+                else
+                {
+                    Page previousTop = Instance.Navigation.NavigationStack[firstIndex];
+                    // The new page goes under the first page to remove, giving [Root, A, New, B, C].
+                    // Two pops then leave New on top.
+                    Instance.Navigation.InsertPageBefore(page, previousTop);
+                }
 
                 //Only pop after replace if we are removing the active page we pushed after.
                 //Got edge case crash where payment removed page was only ever showing complete, there was no BasePayments stack index
@@ -264,9 +269,8 @@ namespace RepeatsApp
                     //Pop all existing pages we want to remove.
                     for (int x = 0; x <= numsInRemove - 1; x++)
                     {
-                        // These pops are neither awaited nor animated, and each one disposes the
-                        // page it removes.
-                        Pop(false, false).ConfigureAwait(false);
+                        // Each pop is awaited, not animated, and disposes the page it removes.
+                        await Pop(false, false);
                         UserDialogs.Instance.ShowLoading();
                     }
                 }
@@ -351,16 +355,17 @@ namespace RepeatsApp
         /// </summary>
         /// <param name="page"></param>
         /// <param name="isModal"></param>
-        static void RemovePage(Page page, bool isModal)
+        /// <param name="dispose">False for a page that is pushed again</param>
+        static void RemovePage(Page page, bool isModal, bool dispose = true)
         {
             try
             {
                 if (!isModal)
                 {
-                    TryDisposePage(page);
+                    if (dispose) TryDisposePage(page);
                     Instance.Navigation.RemovePage(page); //Doesn't work for Modals
                 }
-                else
+                else if (page == Instance.Navigation.ModalStack.LastOrDefault())
                     PopSync(true); //Only supports popping top most modal
             }
             catch (Exception x)
@@ -402,8 +407,8 @@ namespace RepeatsApp
 
         /// <summary>
         /// Without allowMultiple, an existing instance is taken off the stack and pushed again
-        /// (moved to the top), unless replace asks for a fresh one. With allowMultiple, a new
-        /// instance is always built and the old one stays in place.
+        /// (moved to the top) without being disposed, unless replace asks for a fresh one. With
+        /// allowMultiple, a new instance is always built and the old one stays in place.
         /// </summary>
         static Page InitalisePage(NextPage newPage, bool allowMultiple = false, bool replace = false)
         {
@@ -413,7 +418,7 @@ namespace RepeatsApp
             //Remove old nav item if we're not allowing multiple pages.
             if (page != null && !allowMultiple)
             {
-                RemovePage(page, isModal);
+                RemovePage(page, isModal, replace);
 
                 if (replace)
                     page = null;

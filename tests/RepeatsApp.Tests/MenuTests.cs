@@ -22,6 +22,13 @@ namespace RepeatsApp.Tests
                 phone.Run("menu");
                 Assert.Contains("--> " + page, phone.Tap(entry));
             }
+            // A page opened again while lower on the stack is moved to the top and still answers.
+            foreach (string entry in new[] { "Address book", "Personal details", "Address book" })
+            {
+                phone.Run("menu");
+                phone.Tap(entry);
+            }
+            Assert.Contains("=== AddressSearch", phone.Tap("Add Address"));
         }
 
         [Fact]
