@@ -1,3 +1,4 @@
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using RepeatsAppServer;
@@ -26,6 +27,17 @@ namespace RepeatsApp.Tests
             Assert.Contains("=== Dashboard", screen);
             Assert.Contains("Jane", screen);
             Assert.True(Assert.Single(account.Details.DeviceDetails).RecievePush);
+        }
+
+        [Fact]
+        public void WithoutSecureStorageTheSavedPasswordIsNotWrittenInPlain()
+        {
+            using var phone = new PhoneSession();
+            Patients.Add(phone.Server);
+            Directory.CreateDirectory(Path.Combine(phone.DataDir, "securestorage.json")); // the keystore can't be written
+            phone.Start();
+            Patients.SignIn(phone, remember: true);
+            Assert.DoesNotContain("Password", File.ReadAllText(Path.Combine(phone.DataDir, "preferences.json")));
         }
 
         [Fact]

@@ -125,9 +125,9 @@ namespace RepeatsApp.Globals
         }
 
         /// <summary>
-        /// Users go to SecureStorage, falling back to Preferences if it throws. Notifications are
-        /// written only when there is at least one, so an empty list leaves the previously stored
-        /// set in place.
+        /// Users go to SecureStorage, falling back to Preferences without saved passwords if it
+        /// throws. Notifications are written only when there is at least one, so an empty list
+        /// leaves the previously stored set in place.
         /// </summary>
         public async ValueTask Save()
         {
@@ -139,7 +139,15 @@ namespace RepeatsApp.Globals
             }
             catch
             {
-                Preferences.Set("StoredUsers", storedUsers);
+                // The plain copy keeps no password, so an account that signed in with its saved
+                // password asks for it again.
+                var plainUsers = GenericFunctions.DeSerialize<ObservableCollection<LocalUser>>(storedUsers, true);
+                foreach (LocalUser plainUser in plainUsers)
+                {
+                    plainUser.Password = null;
+                    if (plainUser.LoginType == LoginTypes.Auto) plainUser.LoginType = LoginTypes.Password;
+                }
+                Preferences.Set("StoredUsers", GenericFunctions.Serialize(plainUsers, true));
             }
 
             if (Notifications.Count > 0)
