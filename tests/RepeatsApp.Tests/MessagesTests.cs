@@ -99,6 +99,8 @@ namespace RepeatsApp.Tests
             Assert.Contains("=== ConfirmOrder", screen);
             Assert.Contains("One tablet daily", screen); // item 102, Amlodipine 5mg
             Assert.DoesNotContain("Two tablets", screen);
+            // A later one without item ids opens the list.
+            Assert.Contains("=== RepeatsList", phone.Run($"push open title=Due body=Reorder patientId={account.Details.PatientId} page=repeats-list"));
         }
     }
 }

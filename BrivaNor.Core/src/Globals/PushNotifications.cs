@@ -73,10 +73,11 @@ public static OneSignalSDK.Xamarin.Core.Notification HandleNotificationReceived(
             Dictionary<string, object> additionalData = payload.additionalData;
             string actionID = result.action.actionID;
 
-            // Reset so a payload without these keys cannot reuse the target of an earlier
-            // notification.
+            // Reset so a payload without these keys cannot reuse the target or items of an
+            // earlier notification.
             PushAccount = 0;
             PushPage = null;
+            ExtraData = null;
 
             // If the opened notification is the one already stored on arrival, it is kept under
             // its id. A different one gets a new id and is stored as seen.
