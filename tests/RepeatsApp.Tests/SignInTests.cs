@@ -75,6 +75,22 @@ namespace RepeatsApp.Tests
         }
 
         [Fact]
+        public void AnEmailSignedInWithCapitalsIsRememberedAsOneAccount()
+        {
+            using var phone = new PhoneSession();
+            Patients.Add(phone.Server);
+            phone.Start();
+            Patients.SignIn(phone, "Jane@Example.com", rememberUser: true);
+            phone.Restart();
+            phone.Tap("Log in here");
+            phone.Type("Email", "jane@example.com");
+            phone.Type("Password", Patients.Password);
+            phone.Run($"toggle {phone.Find("Remember username")}");
+            Assert.Contains("=== Dashboard", phone.Tap("Log in"));
+            Assert.Contains("=== LoginPassword", phone.Restart());
+        }
+
+        [Fact]
         public void EmptyOrMalformedEmailIsRefusedWithItsOwnMessage()
         {
             using var phone = new PhoneSession();
